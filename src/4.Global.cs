@@ -1,0 +1,1854 @@
+using System;
+using Boo.Lang.Runtime;
+using UnityScript.Lang;
+using UnityEngine;
+using System.Collections;
+using System.Reflection;
+
+[Serializable]
+public class Global : MonoBehaviour
+{
+	public Camera g_camera_main;
+
+	public Camera g_camera_effect;
+
+	public Camera g_camera_menu;
+
+	public GameObject g_score_manager;
+
+	public Camera g_camera_prize;
+
+	public GameObject g_bonus_manager;
+
+	public GameObject g_prize_manager;
+
+	public GameObject g_camera_mainmenu;
+
+	public Camera g_camera_coinshop;
+
+	public Camera g_camera_welcome;
+
+	public Camera g_camera_help;
+
+	public Camera g_camera_prizebg;
+
+	public Camera g_camera_selection;
+
+	public Camera g_camera_coinshop_alert;
+
+	public Camera g_camera_spinwheel;
+
+	public Camera g_camera_saleinfo;
+
+	public GameObject g_audio_container;
+
+	public GameObject g_playhaven_requester_ad;
+
+	public GameObject g_playhaven_requester_moregame;
+
+	public GameObject g_coinshop_particle;
+
+	public bool coinshop_particle_enabled;
+
+	public GameCenterEventListener g_scr_gamecenter_listner;
+
+	public GameCircleListener g_scr_gamecircle_listener;
+
+	public MenuCamera g_scr_menucamera;
+
+	public EffectCameraScript g_scr_effectcamera;
+
+	public ScoreManager g_scr_score_manager;
+
+	public MainCamera g_scr_maincamera;
+
+	public PrizeCamera g_scr_prizecamera;
+
+	public BonusManager g_scr_bonus_manager;
+
+	public PrizeManager g_scr_prize_manager;
+
+	public MainMenu g_scr_mainmenu;
+
+	public CoinShopCamera g_scr_coinshopcamera;
+
+	public WelcomeCamera g_scr_welcomecamera;
+
+	public HelpCamera g_scr_helpcamera;
+
+	public AudioContainer g_scr_audiocontainer;
+
+	public CoinShopAlertCamera g_scr_coinshopalert;
+
+	public GameMode g_gamemode;
+
+	public UnityScript.Lang.Array g_arr_coins;
+
+	[NonSerialized]
+	public static bool g_mute = false;
+
+	[NonSerialized]
+	public static bool g_disable_notification = false;
+
+	[NonSerialized]
+	public static DateTime g_paused_time = DateTime.MinValue;
+
+	[NonSerialized]
+	public static int g_tapjoy_coins = 0;
+
+	public GameObject g_mainBet;
+
+	public Transform firstline_position;
+
+	public Transform secondline_position;
+
+	public Transform firstprize_transform;
+
+	public Transform firstbonus_transform;
+
+	public GameObject prefab_coin;
+
+	[NonSerialized]
+	public static Vector2 coin_size = new Vector2(2f, 2f);
+
+	[NonSerialized]
+	public static int param_regeneration_max_counter = 30;
+
+	[NonSerialized]
+	public static int param_regeneration_max_counter_offline = 300;
+
+	[NonSerialized]
+	public static int param_coin_shower_count = 6;
+
+	[NonSerialized]
+	public static float param_coinwall_stay_time = 13f;
+
+	[NonSerialized]
+	public static int param_coin_regeneration_limit = 40;
+
+	[NonSerialized]
+	public static float param_prize_generation_interval = (float)100;
+
+	[NonSerialized]
+	public static int max_coin_count = 60;
+
+	[NonSerialized]
+	public static int max_bonus_count = 5;
+
+	[NonSerialized]
+	public static int max_prize_count = 3;
+
+	[NonSerialized]
+	public static float param_newcoin_to_silver_rate = 0f;
+
+	[NonSerialized]
+	public static float param_giant_to_prize_rate = 0f;
+
+	[NonSerialized]
+	public static float param_special_coins_prize_to_xp_rate = 0f;
+
+	[NonSerialized]
+	public static int param_giant_to_more_coins_count = 0;
+
+	[NonSerialized]
+	public static float param_special_to_extra_coins_rate = 0f;
+
+	[NonSerialized]
+	public static float param_special_prize_appear_rate = 0f;
+
+	[NonSerialized]
+	public static float param_get_side_prize_rate = 0f;
+
+	[NonSerialized]
+	public static int initial_available_coin_count = 40;
+
+	[NonSerialized]
+	public static int first_level_target_number = 100;
+
+	[NonSerialized]
+	public static int first_level_target_score = 100;
+
+	public Transform transform_iphone_camera;
+
+	public Transform transform_ipad_camera;
+
+	public Transform transform_android_camera;
+
+	[NonSerialized]
+	public static string[] chartboost_names = new string[10]
+	{
+		"teddy bear prize",
+		"cute kitten prize",
+		"tiger cub prize",
+		"baby panda prize",
+		"rainbow fish prize",
+		"young dragon prize",
+		"brave archer prize",
+		"farm donkey prize",
+		"little pony prize",
+		"blue troll prize"
+	};
+
+	[NonSerialized]
+	public static string chartboost_reactivation_name = "reactivation";
+
+	[NonSerialized]
+	public static string facebook_appid_iphone = "YOUR_FACEBOOK_APP_ID";
+
+	[NonSerialized]
+	public static string facebook_secret_iphone = "YOUR_FACEBOOK_APP_SECRET";
+
+	[NonSerialized]
+	public static string facebook_appid_ipad = "YOUR_FACEBOOK_APP_ID";
+
+	[NonSerialized]
+	public static string facebook_secret_ipad = "YOUR_FACEBOOK_APP_SECRET";
+
+	[NonSerialized]
+	public static string facebook_appid_android = "YOUR_FACEBOOK_APP_ID";
+
+	[NonSerialized]
+	public static string facebook_secret_android = "YOUR_FACEBOOK_APP_SECRET";
+
+	[NonSerialized]
+	public static string facebook_appid_amazon = "YOUR_FACEBOOK_APP_ID";
+
+	[NonSerialized]
+	public static string facebook_secret_amazon = "YOUR_FACEBOOK_APP_SECRET";
+
+	[NonSerialized]
+	public static string facebook_appid_amazonhd = "YOUR_FACEBOOK_APP_ID";
+
+	[NonSerialized]
+	public static string facebook_secret_amozonhd = "YOUR_FACEBOOK_APP_SECRET";
+
+	[NonSerialized]
+	public static string playhaven_appid_iphone = "YOUR_PLAYHAVEN_TOKEN_IPHONE";
+
+	[NonSerialized]
+	public static string playhaven_signature_iphone = "YOUR_PLAYHAVEN_SECRET_IPHONE";
+
+	[NonSerialized]
+	public static string playhaven_appid_ipad = "YOUR_PLAYHAVEN_TOKEN_IPAD";
+
+	[NonSerialized]
+	public static string playhaven_signature_ipad = "YOUR_PLAYHAVEN_SECRET_IPAD";
+
+	[NonSerialized]
+	public static string playhaven_appid_android = "YOUR_PLAYHAVEN_TOKEN_ANDROID";
+
+	[NonSerialized]
+	public static string playhaven_signature_android = "YOUR_PLAYHAVEN_SECRET_ANDROID";
+
+	[NonSerialized]
+	public static string chartboost_appid_iphone = "YOUR_CHARTBOOST_APP_ID_IPHONE";
+
+	[NonSerialized]
+	public static string chartboost_signature_iphone = "YOUR_CHARTBOOST_SIGNATURE_IPHONE";
+
+	[NonSerialized]
+	public static string chartboost_appid_ipad = "YOUR_CHARTBOOST_APP_ID_IPAD";
+
+	[NonSerialized]
+	public static string chartboost_signature_ipad = "YOUR_CHARTBOOST_SIGNATURE_IPAD";
+
+	[NonSerialized]
+	public static string chartboost_appid_android = "YOUR_CHARTBOOST_APP_ID_ANDROID";
+
+	[NonSerialized]
+	public static string chartboost_signature_android = "YOUR_CHARTBOOST_SIGNATURE_ANDROID";
+
+	[NonSerialized]
+	public static string chartboost_appid_amazon = "YOUR_CHARTBOOST_APP_ID_AMAZON";
+
+	[NonSerialized]
+	public static string chartboost_signature_amazon = "YOUR_CHARTBOOST_SIGNATURE_AMAZON";
+
+	[NonSerialized]
+	public static string chartboost_appid_amazonhd = "YOUR_CHARTBOOST_APP_ID_AMAZONHD";
+
+	[NonSerialized]
+	public static string chartboost_signature_amazonhd = "YOUR_CHARTBOOST_SIGNATURE_AMAZONHD";
+
+	[NonSerialized]
+	public static string mopub_appid_iphone = "YOUR_MOPUB_AD_UNIT_IPHONE";
+
+	[NonSerialized]
+	public static string mopub_appid_ipad = "YOUR_MOPUB_AD_UNIT_IPAD";
+
+	[NonSerialized]
+	public static string mopub_appid_android = "YOUR_MOPUB_AD_UNIT_ANDROID";
+
+	[NonSerialized]
+	public static string flurry_appkey_iphone = "YOUR_FLURRY_KEY_IPHONE";
+
+	[NonSerialized]
+	public static string flurry_appkey_ipad = "YOUR_FLURRY_KEY_IPAD";
+
+	[NonSerialized]
+	public static string flurry_appkey_android = "YOUR_FLURRY_KEY_ANDROID";
+
+	[NonSerialized]
+	public static string flurry_appkey_amazon = "YOUR_FLURRY_KEY_AMAZON";
+
+	[NonSerialized]
+	public static string flurry_appkey_amazonhd = "YOUR_FLURRY_KEY_AMAZONHD";
+
+	[NonSerialized]
+	public static string inapp_100coins_iphone = "com.kingdom.coins.100coins2";
+
+	[NonSerialized]
+	public static string inapp_350coins_iphone = "com.kingdom.coins.350coins";
+
+	[NonSerialized]
+	public static string inapp_750coins_iphone = "com.kingdom.coins.750coins";
+
+	[NonSerialized]
+	public static string inapp_1200coins_iphone = "com.kingdom.coins.1200coins";
+
+	[NonSerialized]
+	public static string inapp_100coins_iphone_paid = "com.kingdom.coinsPRO.100coins";
+
+	[NonSerialized]
+	public static string inapp_350coins_iphone_paid = "com.kingdom.coinsPRO.350coins";
+
+	[NonSerialized]
+	public static string inapp_750coins_iphone_paid = "com.kingdom.coinsPRO.750coins";
+
+	[NonSerialized]
+	public static string inapp_1200coins_iphone_paid = "com.kingdom.coinsPRO.1200coins";
+
+	[NonSerialized]
+	public static string inapp_100coins_ipad = "com.kingdom.coinshd.100coins";
+
+	[NonSerialized]
+	public static string inapp_350coins_ipad = "com.kingdom.coinshd.350coins";
+
+	[NonSerialized]
+	public static string inapp_750coins_ipad = "com.kingdom.coinshd.750coins";
+
+	[NonSerialized]
+	public static string inapp_1200coins_ipad = "com.kingdom.coinshd.1200coins";
+
+	[NonSerialized]
+	public static string inapp_100coins_ipad_paid = "com.kingdom.coinsHDPRO.100coins";
+
+	[NonSerialized]
+	public static string inapp_350coins_ipad_paid = "com.kingdom.coinsHDPRO.350coins";
+
+	[NonSerialized]
+	public static string inapp_750coins_ipad_paid = "com.kingdom.coinsHDPRO.750coins";
+
+	[NonSerialized]
+	public static string inapp_1200coins_ipad_paid = "com.kingdom.coinsHDPRO.1200coins";
+
+	[NonSerialized]
+	public static string inapp_100coins_android = "com.kingdom.coins.100coins";
+
+	[NonSerialized]
+	public static string inapp_350coins_android = "com.kingdom.coins.350coins";
+
+	[NonSerialized]
+	public static string inapp_750coins_android = "com.kingdom.coins.750coins";
+
+	[NonSerialized]
+	public static string inapp_1200coins_android = "com.kingdom.coins.1200coins";
+
+	[NonSerialized]
+	public static string inapp_100coins_amazon = "com.kingdom.coins.100coins";
+
+	[NonSerialized]
+	public static string inapp_350coins_amazon = "com.kingdom.coins.350coins";
+
+	[NonSerialized]
+	public static string inapp_750coins_amazon = "com.kingdom.coins.750coins";
+
+	[NonSerialized]
+	public static string inapp_1200coins_amazon = "com.kingdom.coins.1200coins";
+
+	[NonSerialized]
+	public static string inapp_100coins_amazon_paid = "com.kingdom.coinsPRO.100coins";
+
+	[NonSerialized]
+	public static string inapp_350coins_amazon_paid = "com.kingdom.coinsPRO.350coins";
+
+	[NonSerialized]
+	public static string inapp_750coins_amazon_paid = "com.kingdom.coinsPRO.750coins";
+
+	[NonSerialized]
+	public static string inapp_1200coins_amazon_paid = "com.kingdom.coinsPRO.1200coins";
+
+	[NonSerialized]
+	public static string inapp_100coins_amazonhd = "com.kingdom.coinshd.100coins";
+
+	[NonSerialized]
+	public static string inapp_350coins_amazonhd = "com.kingdom.coinshd.350coins";
+
+	[NonSerialized]
+	public static string inapp_750coins_amazonhd = "com.kingdom.coinshd.750coins";
+
+	[NonSerialized]
+	public static string inapp_1200coins_amazonhd = "com.kingdom.coinshd.1200coins";
+
+	[NonSerialized]
+	public static string inapp_100coins_amazonhd_paid = "com.kingdom.coinsHDPRO.100coins";
+
+	[NonSerialized]
+	public static string inapp_350coins_amazonhd_paid = "com.kingdom.coinsHDPRO.350coins";
+
+	[NonSerialized]
+	public static string inapp_750coins_amazonhd_paid = "com.kingdom.coinsHDPRO.750coins";
+
+	[NonSerialized]
+	public static string inapp_1200coins_amazonhd_paid = "com.kingdom.coinsHDPRO.1200coins";
+
+	[NonSerialized]
+	public static string inapp_100coins_osx = "com.kingdom.coinsMAC.100";
+
+	[NonSerialized]
+	public static string inapp_350coins_osx = "com.kingdom.coinsMAC.350";
+
+	[NonSerialized]
+	public static string inapp_750coins_osx = "com.kingdom.coinsMAC.750";
+
+	[NonSerialized]
+	public static string inapp_1200coins_osx = "com.kingdom.coinsMAC.1200";
+
+	[NonSerialized]
+	public static string appid_iphone = "YOUR_APPSTORE_ID_IPHONE";
+
+	[NonSerialized]
+	public static string appid_ipad = "YOUR_APPSTORE_ID_IPAD";
+
+	[NonSerialized]
+	public static string appid_iphone_paid = "YOUR_APPSTORE_ID_IPHONE_PAID";
+
+	[NonSerialized]
+	public static string appid_ipad_paid = "YOUR_APPSTORE_ID_IPAD_PAID";
+
+	[NonSerialized]
+	public static string inapp_key_android = "YOUR_GOOGLE_PLAY_LICENSE_KEY";
+
+	[NonSerialized]
+	public static string osx_facebook_url = "https://social.example/coin-game-page";
+
+	[NonSerialized]
+	public static string playnomics_appid_iphone = "123456";
+
+	[NonSerialized]
+	public static string playnomics_appid_ipad = "123456";
+
+	[NonSerialized]
+	public static string playnomics_appid_android = "123456";
+
+	[NonSerialized]
+	public static string playnomics_appid_amazon = "123456";
+
+	[NonSerialized]
+	public static string playnomics_appid_amazonhd = "123456";
+
+	[NonSerialized]
+	public static string object_name = "4.Global";
+
+	private bool vibrating = false;
+
+	private int vibrate_counter = 0;
+
+	private Vector3 main_bet_org_pos;
+
+	private Quaternion main_bet_org_rot;
+
+	public GameObject moving_bet;
+
+	public GameObject taphere;
+
+	[NonSerialized]
+	public static float last_touch_time = 0f;
+
+	[NonSerialized]
+	public static float last_chartboost_time = 0f;
+
+	private float[][] vibrate_offsets = new float[20][]
+	{
+		new float[3] { 1f, 1f, -1.8f },
+		new float[3] { -0.5f, 3f, -1f },
+		new float[3] { 0f, 1.2f, -0.5f },
+		new float[3] { 0.8f, 1.6f, -0.4f },
+		new float[3] { 0.9f, 2.6f, -1f },
+		new float[3] { 0.2f, 1.5f, -0.5f },
+		new float[3] { -1.1f, 1f, -1.8f },
+		new float[3],
+		new float[3]
+		{
+			0.6f,
+			1.2f,
+			-1.5f
+		},
+		new float[3]
+		{
+			0.8f,
+			1.6f,
+			-0.4f
+		},
+		new float[3]
+		{
+			0.9f,
+			2.6f,
+			-1f
+		},
+		new float[3]
+		{
+			0.2f,
+			1.5f,
+			-0.5f
+		},
+		new float[3]
+		{
+			-1.1f,
+			1f,
+			-1.8f
+		},
+		new float[3],
+		new float[3]
+		{
+			0.6f,
+			1.2f,
+			-1.5f
+		},
+		new float[3]
+		{
+			0.8f,
+			1.6f,
+			-0.4f
+		},
+		new float[3]
+		{
+			0.9f,
+			2.6f,
+			-1f
+		},
+		new float[3]
+		{
+			0.2f,
+			1.5f,
+			-0.5f
+		},
+		new float[3]
+		{
+			-1.1f,
+			1f,
+			-1.8f
+		},
+		new float[3]
+	};
+
+	private float[][] vibrate_offsets_for_giant = new float[10][]
+	{
+		new float[3] { 0f, 1f, -1.8f },
+		new float[3] { 0f, 2.5f, -3.5f },
+		new float[3] { 0f, 5.5f, -5f },
+		new float[3],
+		new float[3],
+		new float[3],
+		new float[3],
+		new float[3],
+		new float[3],
+		new float[3]
+	};
+
+	private int vibrate_count = 20;
+
+	private object vibrate_offsets_temp;
+
+	[NonSerialized]
+	public static float last_back_button_time = 0f;
+
+	public GameObject inapp_listener;
+
+	public GameObject tapjoy_listener;
+
+	private bool once_paused = false;
+
+	private float paused_time = 0f;
+
+	private bool preprocessing_completed = false;
+
+	[NonSerialized]
+	public static bool googleIAB_enabled = false;
+
+	[NonSerialized]
+	public static float tapjoy_refresh_counter = 0f;
+
+	[NonSerialized]
+	public static int prize_collected_count = 0;
+
+	[NonSerialized]
+	public static float s_width;
+
+	[NonSerialized]
+	public static float s_height;
+
+	[NonSerialized]
+	public static float x_scale;
+
+	[NonSerialized]
+	public static float y_scale;
+
+	public static bool IsIOS()
+	{
+		return CSGlobal.IsIOS();
+	}
+
+	public static bool IsAndroid()
+	{
+		return CSGlobal.IsAndroid();
+	}
+
+	public static bool IsOSX()
+	{
+		return CSGlobal.IsOSX();
+	}
+
+	public static bool IsIphone()
+	{
+		return CSGlobal.IsIphone();
+	}
+
+	public static bool IsIphone5()
+	{
+		return CSGlobal.IsIphone5();
+	}
+
+	public static bool IsIpad()
+	{
+		return CSGlobal.IsIpad();
+	}
+
+	public static bool IsAmazon()
+	{
+		return CSGlobal.IsAmazon();
+	}
+
+	public static bool IsAmazonHD()
+	{
+		return CSGlobal.IsAmazonHD();
+	}
+
+	public static bool IsAmazonOS()
+	{
+		return CSGlobal.IsAmazonOS();
+	}
+
+	public static bool IsPaidVersion()
+	{
+		return CSGlobal.IsPaidVersion();
+	}
+
+	public static bool IsFreeVersion()
+	{
+		return CSGlobal.IsFreeVersion();
+	}
+
+	public static bool IsVersion2Tapjoy()
+	{
+		return CSGlobal.IsVersion2Tapjoy();
+	}
+
+	public static void SetTextureRect(GUITexture w, Rect rcScreen)
+	{
+		if ((UnityEngine.Object)w == (UnityEngine.Object)null)
+		{
+			return;
+		}
+		float width = s_width / 2f;
+		float height = s_height / 2f;
+		float center_posx = rcScreen.x - width;
+		Rect pixelInset = w.pixelInset;
+		pixelInset.x = center_posx;
+		w.pixelInset = pixelInset;
+		float center_posy = height - rcScreen.y - rcScreen.height;
+		Rect pixelInset2 = w.pixelInset;
+		pixelInset2.y = center_posy;
+		w.pixelInset = pixelInset2;
+		float width2 = rcScreen.width;
+		Rect pixelInset3 = w.pixelInset;
+		pixelInset3.width = width2;
+		w.pixelInset = pixelInset3;
+		float height2 = rcScreen.height;
+		Rect pixelInset4 = w.pixelInset;
+		pixelInset4.height = height2;
+		w.pixelInset = pixelInset4;
+	}
+
+	public static void SetTextPosition(GUIText t, Vector2 pos)
+	{
+		if ((UnityEngine.Object)t == (UnityEngine.Object)null)
+		{
+			return;
+		}
+		float center_posx = 0f + pos.x / s_width;
+		Vector3 position = t.transform.position;
+		position.x = center_posx;
+		t.transform.position = position;
+		float center_posy = 1f - pos.y / s_height;
+		position = t.transform.position;
+		position.y = center_posy;
+		t.transform.position = position;
+	}
+
+	public static Rect GetTextureRect(GUITexture w)
+	{
+		if ((UnityEngine.Object)w == (UnityEngine.Object)null)
+		{
+			return new Rect(0f, 0f, 0f, 0f);
+		}
+		Rect screenRect = w.GetScreenRect();
+		screenRect.y = s_height - screenRect.height - screenRect.y;
+		return screenRect;
+	}
+
+	public static Vector2 GetTextPosition(GUIText t)
+	{
+		if ((UnityEngine.Object)t == (UnityEngine.Object)null)
+		{
+			return new Vector2(0f, 0f);
+		}
+		return new Vector2(t.transform.position.x * s_width, (1f - t.transform.position.y) * s_height);
+	}
+
+	public static Rect GetTextRect(GUIText t)
+	{
+		if ((UnityEngine.Object)t == (UnityEngine.Object)null)
+		{
+			return new Rect(0f, 0f, 0f, 0f);
+		}
+		Rect screenRect = t.GetScreenRect();
+		screenRect.y = s_height - screenRect.height - screenRect.y;
+		return screenRect;
+	}
+
+	public static Rect ViewRectToScreen(Rect r)
+	{
+		Rect result = r;
+		result.y = s_height - result.y;
+		result.y -= result.height;
+		return result;
+	}
+
+	public static Rect ScreenRectToView(Rect r)
+	{
+		Rect result = r;
+		result.y = s_height - result.y;
+		result.y -= result.height;
+		return result;
+	}
+
+	public static Vector2 ViewPointToScreen(Vector2 p)
+	{
+		Vector2 result = p;
+		result.y = s_height - result.y;
+		return result;
+	}
+
+	public static Vector2 ScreenPointToView(Vector2 p)
+	{
+		Vector2 result = p;
+		result.y = s_height - result.y;
+		return result;
+	}
+
+	public static bool TextureContainsViewPoint(GUITexture t, Vector2 p)
+	{
+		return GetTextureRect(t).Contains(p);
+	}
+
+	public static bool TextContainsViewPoint(GUIText t, Vector2 p)
+	{
+		return GetTextRect(t).Contains(p);
+	}
+
+	public static bool IsRetina()
+	{
+		if (IsIphone())
+		{
+			if (!(s_width < 640f))
+			{
+				return true;
+			}
+			return false;
+		}
+		if (!(s_width <= 768f))
+		{
+			return true;
+		}
+		return false;
+	}
+
+	public static void DrawTexture(Texture2D t, Rect r, float angle)
+	{
+		Rect position = r;
+		Vector2 pivotPoint = new Vector2(r.left + r.width / 2f, r.top + r.height / 2f);
+		Texture2D image = t;
+		Matrix4x4 matrix = GUI.matrix;
+		GUIUtility.RotateAroundPivot(angle, pivotPoint);
+		GUI.DrawTexture(position, image);
+		GUI.matrix = matrix;
+	}
+
+	public static int val(int iphone, int iphone_retina, int ipad, int ipad_retina, int android)
+	{
+		if (IsIOS())
+		{
+			if (!IsIphone())
+			{
+				if (!IsRetina())
+				{
+					return ipad;
+				}
+				return ipad_retina;
+			}
+			if (!IsRetina())
+			{
+				return iphone;
+			}
+			return iphone_retina;
+		}
+		if (IsAndroid())
+		{
+			return android;
+		}
+		return iphone;
+	}
+
+	public static void EnableParticle(GameObject p, bool e)
+	{
+		ParticleSystem particleSystem = p.particleSystem;
+		particleSystem.enableEmission = e;
+	}
+
+	public static float posx(float p)
+	{
+		return p * x_scale;
+	}
+
+	public static float posy(float p)
+	{
+		return p * y_scale;
+	}
+
+	public static void SetVolume(float v)
+	{
+		AudioListener.volume = v;
+	}
+
+	public static void SetMute(bool m)
+	{
+		g_mute = m;
+		if (m)
+		{
+			AudioListener.volume = 0f;
+		}
+		else
+		{
+			AudioListener.volume = 1f;
+		}
+	}
+
+	public static void ToggleMute()
+	{
+		SetMute(!g_mute);
+	}
+
+	public static void DisableNotifcation(bool d)
+	{
+		g_disable_notification = d;
+	}
+
+	public static void ToggleDisableNotification()
+	{
+		DisableNotifcation(!g_disable_notification);
+	}
+
+	public static bool IsNotificationDisabled()
+	{
+		return g_disable_notification;
+	}
+
+	public virtual void OnApplicationPause(bool pause)
+	{
+		if (pause)
+		{
+			once_paused = true;
+			g_scr_score_manager.saveToPlayerPrefs();
+			g_scr_prize_manager.saveToPlayerPrefs();
+			saveToPlayerPrefs();
+			MyPlayerPrefs.Flush();
+			paused_time = Time.realtimeSinceStartup;
+			Debug.Log("Enter to background");
+			return;
+		}
+		Debug.Log("Enter to forground");
+		if (!once_paused && preprocessing_completed)
+		{
+			return;
+		}
+		float num = 0f;
+		if (once_paused)
+		{
+			float num2 = Time.realtimeSinceStartup;
+			num = num2 - paused_time;
+		}
+		else
+		{
+			Debug.Log(RuntimeServices.op_Addition("MYLOG : g_paused_time = ", g_paused_time.ToString()));
+			if (g_paused_time != DateTime.MinValue)
+			{
+				DateTime now = DateTime.Now;
+				TimeSpan timeSpan = now.Subtract(g_paused_time);
+				float totalSeconds = (float)timeSpan.TotalSeconds;
+				Debug.Log(RuntimeServices.op_Addition("MYLOG : total_sec = ", totalSeconds));
+				num = totalSeconds;
+			}
+		}
+		Debug.Log(RuntimeServices.op_Addition("MYLOG : diff = ", num));
+		if (num > 0f)
+		{
+			Debug.Log(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition("MYLOG : current diff = ", num.ToString()), "   Global.param_regeneration_max_counter_offline = "), param_regeneration_max_counter_offline.ToString()));
+			if (g_scr_score_manager.available_coin_count < param_coin_regeneration_limit && num > (float)param_regeneration_max_counter_offline)
+			{
+				int num3 = (int)(num / (float)param_regeneration_max_counter_offline);
+				num3 = g_scr_score_manager.IncreaseAvailableCoinCount(num3, false);
+				g_scr_welcomecamera.increased_count = num3;
+				g_scr_welcomecamera.refreshTexts();
+				setGameMode(GameMode.Welcome);
+			}
+		}
+		taphere.SendMessage("SetTouched", false);
+		preprocessing_completed = true;
+	}
+
+	public virtual void OnApplicationQuit()
+	{
+		Debug.Log("Application quit");
+	}
+
+	public virtual void saveToPlayerPrefs()
+	{
+		Debug.Log("++++ Saving global player prefs+++++");
+		MyPlayerPrefs.SetBool("mute", g_mute);
+		DateTime now = DateTime.Now;
+		g_paused_time = now;
+		MyPlayerPrefs.SetString("paused_time", g_paused_time.ToBinary().ToString());
+		MyPlayerPrefs.SetBool("disable_notification", g_disable_notification);
+		MyPlayerPrefs.SetInt("coin_count", g_arr_coins.length);
+		string text2 = null;
+		for (int i = 0; i < g_arr_coins.length; i++)
+		{
+			object obj = g_arr_coins[i];
+			if (!(obj is GameObject))
+			{
+				obj = RuntimeServices.Coerce(obj, typeof(GameObject));
+			}
+			GameObject gameObject = (GameObject)obj;
+			if ((UnityEngine.Object)gameObject == (UnityEngine.Object)null)
+			{
+				continue;
+			}
+			CoinAction coinAction = (CoinAction)gameObject.GetComponent(typeof(CoinAction));
+			string text3 = RuntimeServices.op_Addition("coin", i.ToString());
+			text2 = RuntimeServices.op_Addition(text3, "_cointype");
+			MyPlayerPrefs.SetInt(text2, (int)coinAction.coin_type);
+			text2 = RuntimeServices.op_Addition(text3, "_prizetype");
+			MyPlayerPrefs.SetInt(text2, (int)coinAction.prize_type);
+			text2 = RuntimeServices.op_Addition(text3, "_prizesubtype");
+			MyPlayerPrefs.SetInt(text2, (int)coinAction.prize_subtype);
+			text2 = RuntimeServices.op_Addition(text3, "_posx");
+			MyPlayerPrefs.SetFloat(text2, gameObject.transform.position.x);
+			text2 = RuntimeServices.op_Addition(text3, "_posy");
+			MyPlayerPrefs.SetFloat(text2, gameObject.transform.position.y);
+			text2 = RuntimeServices.op_Addition(text3, "_posz");
+			MyPlayerPrefs.SetFloat(text2, gameObject.transform.position.z);
+			text2 = RuntimeServices.op_Addition(text3, "_rotx");
+			MyPlayerPrefs.SetFloat(text2, gameObject.transform.localRotation.x);
+			text2 = RuntimeServices.op_Addition(text3, "_roty");
+			MyPlayerPrefs.SetFloat(text2, gameObject.transform.localRotation.y);
+			text2 = RuntimeServices.op_Addition(text3, "_rotz");
+			MyPlayerPrefs.SetFloat(text2, gameObject.transform.localRotation.z);
+			text2 = RuntimeServices.op_Addition(text3, "_rotw");
+			MyPlayerPrefs.SetFloat(text2, gameObject.transform.localRotation.w);
+		}
+		MyPlayerPrefs.SetInt("topjoyCoins", g_tapjoy_coins);
+	}
+
+	public virtual void loadFromPlayerPrefs()
+	{
+		Debug.Log("+++++Loading global player prefs++++");
+		g_mute = MyPlayerPrefs.GetBool("mute");
+		string @string = MyPlayerPrefs.GetString("paused_time", string.Empty);
+		if (@string.Length > 0)
+		{
+			long dateData = Convert.ToInt64(@string);
+			g_paused_time = DateTime.FromBinary(dateData);
+		}
+		g_disable_notification = MyPlayerPrefs.GetBool("disable_notification");
+		int @int = MyPlayerPrefs.GetInt("coin_count");
+		if (@int == 0)
+		{
+			Debug.Log("Coin count is not saved.");
+			return;
+		}
+		int num = 0;
+		Vector3 pos = Vector3.zero;
+		Quaternion rot = Quaternion.identity;
+		CoinType type = default(CoinType);
+		PrizeType type2 = default(PrizeType);
+		PrizeSubType sub_type = default(PrizeSubType);
+		GameObject gameObject = null;
+		for (num = 0; num < @int; num++)
+		{
+			string text = RuntimeServices.op_Addition("coin", num.ToString());
+			string text2 = null;
+			text2 = RuntimeServices.op_Addition(text, "_cointype");
+			type = (CoinType)MyPlayerPrefs.GetInt(text2, 0);
+			text2 = RuntimeServices.op_Addition(text, "_prizetype");
+			type2 = (PrizeType)MyPlayerPrefs.GetInt(text2, 0);
+			text2 = RuntimeServices.op_Addition(text, "_prizesubtype");
+			sub_type = (PrizeSubType)MyPlayerPrefs.GetInt(text2, 0);
+			text2 = RuntimeServices.op_Addition(text, "_posx");
+			pos.x = MyPlayerPrefs.GetFloat(text2);
+			text2 = RuntimeServices.op_Addition(text, "_posy");
+			pos.y = MyPlayerPrefs.GetFloat(text2);
+			text2 = RuntimeServices.op_Addition(text, "_posz");
+			pos.z = MyPlayerPrefs.GetFloat(text2);
+			text2 = RuntimeServices.op_Addition(text, "_rotx");
+			rot.x = MyPlayerPrefs.GetFloat(text2);
+			text2 = RuntimeServices.op_Addition(text, "_roty");
+			rot.y = MyPlayerPrefs.GetFloat(text2);
+			text2 = RuntimeServices.op_Addition(text, "_rotz");
+			rot.z = MyPlayerPrefs.GetFloat(text2);
+			text2 = RuntimeServices.op_Addition(text, "_rotw");
+			rot.w = MyPlayerPrefs.GetFloat(text2);
+			gameObject = g_scr_bonus_manager.createCoin(type, type2, sub_type, pos, rot);
+			if (!((UnityEngine.Object)gameObject == (UnityEngine.Object)null))
+			{
+				gameObject.SendMessage("enableParticle", false, SendMessageOptions.DontRequireReceiver);
+				gameObject.SendMessage("enableSound", false, SendMessageOptions.DontRequireReceiver);
+				gameObject.SendMessage("enableGiantProcessed", true, SendMessageOptions.DontRequireReceiver);
+				addCoin(gameObject);
+			}
+		}
+		g_tapjoy_coins = MyPlayerPrefs.GetInt("topjoyCoins");
+	}
+
+	public virtual void refreshParametersForPrize(bool notify_to_managers)
+	{
+		int num = 0;
+		int num2 = 0;
+		int num3 = default(int);
+		Debug.Log(RuntimeServices.op_Addition("MYLOG : refreshParametersForPrize : ", notify_to_managers));
+		for (num = 0; num < 10; num++)
+		{
+			num2 = g_scr_prize_manager.getSuccessPrizeCount(num);
+			switch (num)
+			{
+			case 0:
+				param_regeneration_max_counter = 30 - num2 * 2;
+				break;
+			case 1:
+				param_newcoin_to_silver_rate = 0.1f * num2;
+				break;
+			case 2:
+				param_giant_to_prize_rate = 0.1f * num2;
+				break;
+			case 3:
+				param_special_coins_prize_to_xp_rate = 0.1f * num2;
+				break;
+			case 4:
+				param_coin_shower_count = 6 + num2 / 2;
+				if (param_coin_shower_count > 10)
+				{
+					param_coin_shower_count = 10;
+				}
+				break;
+			case 5:
+				param_giant_to_more_coins_count = num2;
+				break;
+			case 6:
+				param_coinwall_stay_time = 13 + num2 * 1;
+				break;
+			case 7:
+				param_special_to_extra_coins_rate = num2 * 0.1f;
+				break;
+			case 8:
+				param_special_prize_appear_rate = num2 * 0.1f;
+				break;
+			case 9:
+				num3 = 40;
+				if (IsPaidVersion())
+				{
+					num3 = 100;
+				}
+				param_coin_regeneration_limit = num3 + num2;
+				break;
+			}
+		}
+		if (notify_to_managers)
+		{
+			g_scr_bonus_manager.OnGlobalParameterChanged();
+			g_scr_prize_manager.OnGlobalParameterChanged();
+			g_scr_score_manager.OnGlobalParameterChanged();
+		}
+	}
+
+	public virtual void refreshParametersForCurrentLevel(bool notify_to_managers)
+	{
+		int current_level = g_scr_score_manager.current_level;
+		param_prize_generation_interval = 100 - current_level * 1;
+		if (param_prize_generation_interval < 5f)
+		{
+			param_prize_generation_interval = 5f;
+		}
+		max_prize_count = 1 + current_level / 4;
+		max_bonus_count = 3 + current_level / 8;
+		if (notify_to_managers)
+		{
+			g_scr_bonus_manager.OnGlobalParameterChanged();
+			g_scr_prize_manager.OnGlobalParameterChanged();
+			g_scr_score_manager.OnGlobalParameterChanged();
+		}
+	}
+
+	public virtual void Awake()
+	{
+		DontDestroyOnLoad(this);
+		s_width = DisplayMetrics.WidthPixels;
+		s_height = DisplayMetrics.HeightPixels;
+		x_scale = s_width / 768f;
+		y_scale = s_height / 1024f;
+		Debug.Log(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition("Screen width = ", s_width.ToString("00.00")), "   height = "), s_height.ToString("00.00")));
+		if (IsPaidVersion())
+		{
+			initial_available_coin_count = 100;
+		}
+		Physics.gravity = new Vector3(0f, -30f, 0f);
+		g_scr_menucamera = (MenuCamera)((Component)g_camera_menu).GetComponent(typeof(MenuCamera));
+		g_scr_effectcamera = (EffectCameraScript)((Component)g_camera_effect).GetComponent(typeof(EffectCameraScript));
+		g_scr_maincamera = (MainCamera)((Component)g_camera_main).GetComponent(typeof(MainCamera));
+		g_scr_score_manager = (ScoreManager)g_score_manager.GetComponent(typeof(ScoreManager));
+		g_scr_prizecamera = (PrizeCamera)((Component)g_camera_prize).GetComponent(typeof(PrizeCamera));
+		g_scr_bonus_manager = (BonusManager)g_bonus_manager.GetComponent(typeof(BonusManager));
+		g_scr_prize_manager = (PrizeManager)g_prize_manager.GetComponent(typeof(PrizeManager));
+		g_scr_mainmenu = (MainMenu)g_camera_mainmenu.GetComponent(typeof(MainMenu));
+		g_scr_welcomecamera = (WelcomeCamera)((Component)g_camera_welcome).GetComponent(typeof(WelcomeCamera));
+		g_scr_helpcamera = (HelpCamera)((Component)g_camera_help).GetComponent(typeof(HelpCamera));
+		g_scr_coinshopalert = (CoinShopAlertCamera)((Component)g_camera_coinshop_alert).GetComponent(typeof(CoinShopAlertCamera));
+		g_scr_audiocontainer = (AudioContainer)g_audio_container.GetComponent(typeof(AudioContainer));
+		g_camera_spinwheel = GameObject.Find("12.SpinWheelCamera").camera;
+		g_camera_saleinfo = GameObject.Find("13.SaleInfoCamera").camera;
+		g_arr_coins = new UnityScript.Lang.Array();
+		g_scr_score_manager.loadFromPlayerPrefs();
+		g_scr_prize_manager.loadFromPlayerPrefs();
+		loadFromPlayerPrefs();
+		refreshParametersForPrize(false);
+	}
+
+	public static object GetStaticValByPlatform(Type t, string name)
+	{
+		string text = string.Empty;
+		string text2 = string.Empty;
+		if (IsIphone())
+		{
+			text2 = "iphone";
+		}
+		else if (IsIpad())
+		{
+			text2 = "ipad";
+		}
+		else if (IsAndroid())
+		{
+			text2 = (IsAmazon() ? "amazon" : (IsAmazonHD() ? "amazonhd" : "android"));
+		}
+		else if (IsOSX())
+		{
+			text2 = "osx";
+		}
+		else
+		{
+			text2 = "iphone";
+		}
+		object result = null;
+		FieldInfo field = null;
+		text = text2;
+		if (IsPaidVersion())
+		{
+			text2 = RuntimeServices.op_Addition(text, "_paid");
+			field = t.GetField(RuntimeServices.op_Addition(name, text2));
+			if (!RuntimeServices.EqualityOperator(field, null))
+			{
+				result = field.GetValue(null);
+			}
+			text2 = text;
+		}
+		if (RuntimeServices.EqualityOperator(result, null))
+		{
+			field = t.GetField(RuntimeServices.op_Addition(name, text2));
+			if (!RuntimeServices.EqualityOperator(field, null))
+			{
+				result = field.GetValue(null);
+			}
+		}
+		if (RuntimeServices.EqualityOperator(result, null) && IsAmazonOS())
+		{
+			text2 = "android";
+			field = t.GetField(RuntimeServices.op_Addition(name, text2));
+			if (!RuntimeServices.EqualityOperator(field, null))
+			{
+				result = field.GetValue(null);
+			}
+		}
+		return result;
+	}
+
+	public static object GetValByPlatform(object o, string name)
+	{
+		string text = string.Empty;
+		string text2 = string.Empty;
+		if (IsIphone())
+		{
+			text2 = "iphone";
+		}
+		else if (IsIpad())
+		{
+			text2 = "ipad";
+		}
+		else if (IsAndroid())
+		{
+			text2 = (IsAmazon() ? "amazon" : (IsAmazonHD() ? "amazonhd" : "android"));
+		}
+		else if (IsOSX())
+		{
+			text2 = "osx";
+		}
+		else
+		{
+			text2 = "iphone";
+		}
+		object result = null;
+		FieldInfo field = null;
+		text = text2;
+		if (IsPaidVersion())
+		{
+			text2 = RuntimeServices.op_Addition(text, "_paid");
+			field = o.GetType().GetField(RuntimeServices.op_Addition(name, text2));
+			if (!RuntimeServices.EqualityOperator(field, null))
+			{
+				result = field.GetValue(o);
+			}
+			text2 = text;
+		}
+		if (RuntimeServices.EqualityOperator(result, null))
+		{
+			field = o.GetType().GetField(RuntimeServices.op_Addition(name, text2));
+			if (!RuntimeServices.EqualityOperator(field, null))
+			{
+				result = field.GetValue(o);
+			}
+		}
+		if (RuntimeServices.EqualityOperator(result, null) && IsAmazonOS())
+		{
+			text2 = "android";
+			field = o.GetType().GetField(RuntimeServices.op_Addition(name, text2));
+			if (!RuntimeServices.EqualityOperator(field, null))
+			{
+				result = field.GetValue(o);
+			}
+		}
+		return result;
+	}
+
+	public virtual void Start()
+	{
+		Transform transform = null;
+		if (IsIphone())
+		{
+			transform = transform_iphone_camera;
+		}
+		else if (IsIpad())
+		{
+			transform = transform_ipad_camera;
+		}
+		else if (IsAndroid())
+		{
+			transform = transform_android_camera;
+		}
+		else
+		{
+			transform = transform_ipad_camera;
+		}
+		((Component)g_camera_main).gameObject.transform.position = transform.position;
+		((Component)g_camera_main).gameObject.transform.rotation = transform.rotation;
+		Debug.Log("MYLOG : Facebook start");
+		FacebookAndroid.init();
+		Debug.Log("MYLOG : Chartboost binding start");
+		object staticValByPlatform = GetStaticValByPlatform(GetType(), "chartboost_appid_");
+		if (!(staticValByPlatform is string))
+		{
+			staticValByPlatform = RuntimeServices.Coerce(staticValByPlatform, typeof(string));
+		}
+		string chartBoostId = (string)staticValByPlatform;
+		object staticValByPlatform2 = GetStaticValByPlatform(GetType(), "chartboost_signature_");
+		if (!(staticValByPlatform2 is string))
+		{
+			staticValByPlatform2 = RuntimeServices.Coerce(staticValByPlatform2, typeof(string));
+		}
+		ChartBoostAndroid.init(chartBoostId, (string)staticValByPlatform2);
+		if (IsFreeVersion())
+		{
+			for (int i = 0; i < chartboost_names.Length; i++)
+			{
+				ChartBoostAndroid.cacheInterstitial(chartboost_names[i]);
+			}
+		}
+		ChartBoostAndroid.cacheMoreApps();
+		if (IsFreeVersion())
+		{
+			Debug.Log("MYLOG : Mopub start");
+			object staticValByPlatform3 = GetStaticValByPlatform(GetType(), "mopub_appid_");
+			if (!(staticValByPlatform3 is string))
+			{
+				staticValByPlatform3 = RuntimeServices.Coerce(staticValByPlatform3, typeof(string));
+			}
+			MoPubAndroid.createBanner((string)staticValByPlatform3, MoPubAdPlacement.BottomCenter);
+		}
+		Debug.Log("MYLOG : Flurry start");
+		object staticValByPlatform4 = GetStaticValByPlatform(GetType(), "flurry_appkey_");
+		if (!(staticValByPlatform4 is string))
+		{
+			staticValByPlatform4 = RuntimeServices.Coerce(staticValByPlatform4, typeof(string));
+		}
+		FlurryAndroid.onStartSession((string)staticValByPlatform4, true, true);
+		if (IsAmazonOS())
+		{
+			GameCircle.init(false, true, false, false);
+		}
+		Debug.Log("MYLOG : SDKs are started in Global.Start");
+		if (g_arr_coins.length == 0)
+		{
+			createFirstLayoutCoins();
+		}
+		Debug.Log("MYLOG : Init in-app purchase");
+		initializeInAppPurchase();
+		Debug.Log("MYLOG : Refresh welcome texts");
+		g_scr_welcomecamera.refreshTexts();
+		setGameMode(GameMode.Welcome);
+		OnApplicationPause(false);
+	}
+
+	public virtual void Update()
+	{
+		if (!(last_touch_time + 90f >= Time.time))
+		{
+			if (IsFreeVersion())
+			{
+				if (IsAmazonOS())
+				{
+					ChartBoostAndroid.showInterstitial(chartboost_reactivation_name);
+				}
+				else
+				{
+					g_playhaven_requester_ad.SendMessage("RequestPlayHavenContent");
+				}
+			}
+			last_touch_time = Time.time;
+		}
+		if (!(last_chartboost_time + 180f >= Time.time))
+		{
+			last_chartboost_time = Time.time;
+		}
+		tapjoy_refresh_counter += Time.deltaTime;
+		if (!(tapjoy_refresh_counter < 5f))
+		{
+			TapjoyPlugin.GetTapPoints();
+			tapjoy_refresh_counter = 0f;
+		}
+		if (Input.GetKeyDown(KeyCode.Escape))
+		{
+			OnApplicationPause(true);
+			Application.Quit();
+		}
+	}
+
+	public virtual void FixedUpdate()
+	{
+		if (vibrating)
+		{
+			Vector3 position;
+			if (vibrate_counter < vibrate_count)
+			{
+				position = main_bet_org_pos;
+				if (vibrate_count == 10)
+				{
+					position.x += vibrate_offsets_for_giant[vibrate_counter][0] / 12f;
+					position.y += vibrate_offsets_for_giant[vibrate_counter][1] / 8f;
+					position.z += vibrate_offsets_for_giant[vibrate_counter][2] / 12f;
+				}
+				else
+				{
+					position.x += vibrate_offsets[vibrate_counter][0] / 15f;
+					position.y += vibrate_offsets[vibrate_counter][1] / 15f;
+					position.z += vibrate_offsets[vibrate_counter][2] / 15f;
+				}
+				g_mainBet.transform.position = position;
+				vibrate_counter++;
+			}
+			else
+			{
+				vibrate_counter = 0;
+				vibrating = false;
+				g_mainBet.transform.position = main_bet_org_pos;
+				g_mainBet.transform.rotation = main_bet_org_rot;
+				BedPlateMoving bedPlateMoving = (BedPlateMoving)moving_bet.GetComponent(typeof(BedPlateMoving));
+				bedPlateMoving.pause(false);
+			}
+		}
+		if (!vibrating)
+		{
+			return;
+		}
+		GameObject gameObject = null;
+		IEnumerator enumerator = UnityRuntimeServices.GetEnumerator(g_arr_coins);
+		while (enumerator.MoveNext())
+		{
+			object obj = enumerator.Current;
+			if (!(obj is GameObject))
+			{
+				obj = RuntimeServices.Coerce(obj, typeof(GameObject));
+			}
+			gameObject = (GameObject)obj;
+			if (vibrate_count == 20)
+			{
+				gameObject.rigidbody.AddForce(Vector3.back * 8f, ForceMode.Acceleration);
+				UnityRuntimeServices.Update(enumerator, gameObject);
+			}
+			else
+			{
+				gameObject.rigidbody.AddForce(Vector3.back * 6f, ForceMode.Acceleration);
+				UnityRuntimeServices.Update(enumerator, gameObject);
+			}
+		}
+	}
+
+	public virtual void createFirstLayoutCoins()
+	{
+		int num = 0;
+		int num2 = 0;
+		Vector3 zero = Vector3.zero;
+		num = 0;
+		while (num < 2)
+		{
+			num2 = 0;
+			while (num2 < 4)
+			{
+				zero.x = firstline_position.position.x + coin_size.x * (float)num2;
+				zero.y = firstline_position.position.y;
+				zero.z = firstline_position.position.z - coin_size.y * (float)num;
+				GameObject gameObject = g_scr_bonus_manager.createCoin(CoinType.Normal, PrizeType.Prize1, PrizeSubType.PrizeSub_1, zero, new Quaternion(0.7f, 0f, 0f, -0.7f));
+				gameObject.SendMessage("enableSound", false, SendMessageOptions.DontRequireReceiver);
+				addCoin(gameObject);
+				num2++;
+			}
+			num++;
+		}
+		num = 0;
+		while (num < 4)
+		{
+			num2 = 0;
+			while (num2 < 7)
+			{
+				zero.x = secondline_position.position.x + coin_size.x * (float)num2;
+				zero.y = secondline_position.position.y;
+				zero.z = secondline_position.position.z - coin_size.y * (float)num;
+				GameObject gameObject2 = g_scr_bonus_manager.createCoin(CoinType.Normal, PrizeType.Prize1, PrizeSubType.PrizeSub_1, zero, new Quaternion(0.7f, 0f, 0f, -0.7f));
+				gameObject2.SendMessage("enableSound", false, SendMessageOptions.DontRequireReceiver);
+				addCoin(gameObject2);
+				num2++;
+			}
+			num++;
+		}
+		GameObject gameObject3 = g_scr_bonus_manager.createCoin(CoinType.CoinPrize, PrizeType.Prize3, PrizeSubType.PrizeSub_3, firstprize_transform.position, firstprize_transform.rotation);
+		if (!((UnityEngine.Object)gameObject3 == (UnityEngine.Object)null))
+		{
+			gameObject3.SendMessage("enableSound", false, SendMessageOptions.DontRequireReceiver);
+			addCoin(gameObject3);
+		}
+		GameObject gameObject4 = g_scr_bonus_manager.createCoin(CoinType.CoinShower, PrizeType.Prize1, PrizeSubType.PrizeSub_1, firstbonus_transform.position, firstbonus_transform.rotation);
+		if (!((UnityEngine.Object)gameObject4 == (UnityEngine.Object)null))
+		{
+			gameObject4.SendMessage("enableSound", false, SendMessageOptions.DontRequireReceiver);
+			addCoin(gameObject4);
+		}
+	}
+
+	public virtual void vibrateMainBet()
+	{
+		if (vibrating)
+		{
+			Debug.Log("Already vibrating");
+		}
+		else
+		{
+			if (!((UnityEngine.Object)g_mainBet != (UnityEngine.Object)null))
+			{
+				return;
+			}
+			BedPlateMoving bedPlateMoving = (BedPlateMoving)moving_bet.GetComponent(typeof(BedPlateMoving));
+			bedPlateMoving.pause(true);
+			main_bet_org_pos = g_mainBet.transform.position;
+			main_bet_org_rot = g_mainBet.transform.rotation;
+			vibrating = true;
+			vibrate_counter = 0;
+			vibrate_count = 20;
+			vibrate_offsets_temp = vibrate_offsets;
+			PlayEffect(SoundType.Sound_Shake, new Vector3(0f, 0f, 0f));
+		}
+	}
+
+	public virtual void vibrateMainBetForGiantCoin()
+	{
+		if (vibrating)
+		{
+			Debug.Log("Already vibrating");
+			return;
+		}
+		if (!((UnityEngine.Object)g_mainBet != (UnityEngine.Object)null))
+		{
+			return;
+		}
+		BedPlateMoving bedPlateMoving = (BedPlateMoving)moving_bet.GetComponent(typeof(BedPlateMoving));
+		bedPlateMoving.pause(true);
+		Debug.Log("============Vibrating for giant coin.");
+		main_bet_org_pos = g_mainBet.transform.position;
+		main_bet_org_rot = g_mainBet.transform.rotation;
+		vibrating = true;
+		vibrate_counter = 0;
+		vibrate_count = 10;
+		vibrate_offsets_temp = vibrate_offsets_for_giant;
+	}
+
+	public virtual void addCoin(GameObject c)
+	{
+		if (!((UnityEngine.Object)c == (UnityEngine.Object)null))
+		{
+			g_arr_coins.Add(c);
+		}
+	}
+
+	public virtual void removeCoin(GameObject c_remove)
+	{
+		int num = 0;
+		GameObject gameObject = null;
+		IEnumerator enumerator = UnityRuntimeServices.GetEnumerator(g_arr_coins);
+		while (enumerator.MoveNext())
+		{
+			object obj = enumerator.Current;
+			if (!(obj is GameObject))
+			{
+				obj = RuntimeServices.Coerce(obj, typeof(GameObject));
+			}
+			gameObject = (GameObject)obj;
+			if ((UnityEngine.Object)gameObject == (UnityEngine.Object)c_remove)
+			{
+				g_arr_coins.RemoveAt(num);
+				break;
+			}
+			num++;
+		}
+	}
+
+	public virtual void replaceRandomCoinWithBonus(int type)
+	{
+		int length = g_arr_coins.length;
+		if (length == 0)
+		{
+			return;
+		}
+		int index = UnityEngine.Random.Range(0, length);
+		object obj = g_arr_coins[index];
+		if (!(obj is GameObject))
+		{
+			obj = RuntimeServices.Coerce(obj, typeof(GameObject));
+		}
+		GameObject coin = (GameObject)obj;
+		replaceCoinWithBonus(coin, (CoinType)type);
+	}
+
+	public virtual void replaceCoinWithBonus(GameObject coin, CoinType type)
+	{
+		Vector3 position = coin.transform.position;
+		Quaternion rotation = coin.transform.rotation;
+		CoinType coinType = ((CoinAction)coin.GetComponent(typeof(CoinAction))).coin_type;
+		switch (coinType)
+		{
+		case CoinType.Normal:
+			removeCoin(coin);
+			UnityEngine.Object.DestroyObject(coin);
+			g_scr_bonus_manager.createBonusItem(position, rotation, type);
+			break;
+		}
+	}
+
+	public virtual void setGameMode(GameMode m)
+	{
+		g_gamemode = m;
+		refreshCamerasByGameMode(g_gamemode);
+	}
+
+	public virtual void refreshCamerasByGameMode(GameMode m)
+	{
+		((Component)g_camera_main).active = true;
+		((Component)g_camera_prize).active = m == GameMode.Prize;
+		((Component)g_camera_prizebg).active = ((Component)g_camera_prize).active;
+		((Component)g_camera_selection).active = ((Component)g_camera_prize).active;
+		((Component)g_camera_menu).active = (m == GameMode.Playing || m == GameMode.CoinShopAlert);
+		refreshCoinshopParticleState();
+		((Component)g_camera_effect).active = true;
+		((Component)g_camera_coinshop).active = m == GameMode.CoinShop;
+		((Component)g_camera_welcome).active = m == GameMode.Welcome;
+		((Component)g_camera_help).active = m == GameMode.HelpPage || m == GameMode.CoinKey;
+		if (((Component)g_camera_help).active)
+		{
+			g_scr_helpcamera.refreshMask(m);
+		}
+		((Component)g_camera_coinshop_alert).active = m == GameMode.CoinShopAlert;
+		((Component)g_camera_spinwheel).active = m == GameMode.SpinWheel;
+		((Component)g_camera_saleinfo).active = m == GameMode.SaleInfo;
+	}
+
+	public virtual int getCoinCount()
+	{
+		return g_arr_coins.length;
+	}
+
+	public virtual int getBonusCount()
+	{
+		int num = 0;
+		for (int i = 0; i < g_arr_coins.length; i++)
+		{
+			object obj = g_arr_coins[i];
+			if (!(obj is GameObject))
+			{
+				obj = RuntimeServices.Coerce(obj, typeof(GameObject));
+			}
+			GameObject gameObject = (GameObject)obj;
+			if ((UnityEngine.Object)gameObject == (UnityEngine.Object)null)
+			{
+				continue;
+			}
+			CoinType coin_type = ((CoinAction)gameObject.GetComponent(typeof(CoinAction))).coin_type;
+			if (coin_type != CoinType.Normal && coin_type != CoinType.CoinPrize)
+			{
+				num++;
+			}
+		}
+		return num;
+	}
+
+	public virtual int getPrizeCount()
+	{
+		int num = 0;
+		for (int i = 0; i < g_arr_coins.length; i++)
+		{
+			object obj = g_arr_coins[i];
+			if (!(obj is GameObject))
+			{
+				obj = RuntimeServices.Coerce(obj, typeof(GameObject));
+			}
+			GameObject gameObject = (GameObject)obj;
+			if ((UnityEngine.Object)gameObject == (UnityEngine.Object)null)
+			{
+				continue;
+			}
+			CoinType coin_type = ((CoinAction)gameObject.GetComponent(typeof(CoinAction))).coin_type;
+			if (coin_type == CoinType.CoinPrize)
+			{
+				num++;
+			}
+		}
+		return num;
+	}
+
+	public virtual void refreshCoinshopParticleState()
+	{
+		GameObject gameObject = g_coinshop_particle;
+		bool enabled = coinshop_particle_enabled;
+		if (enabled)
+		{
+			enabled = ((Behaviour)g_camera_menu).enabled;
+		}
+		EnableParticle(gameObject, enabled);
+	}
+
+	public virtual void PlayGlobalAudio(SoundType a)
+	{
+		g_scr_audiocontainer.PlayGlobalAudio(a);
+	}
+
+	public virtual SoundType GetSoundTypeOfCoin(CoinType coin)
+	{
+		return g_scr_audiocontainer.GetSoundTypeOfCoin(coin);
+	}
+
+	public virtual void PlayEffect(SoundType a, Vector3 pos)
+	{
+		g_scr_audiocontainer.PlayEffect(a, pos);
+	}
+
+	public virtual void reportScore(int score)
+	{
+		if (IsAmazonOS())
+		{
+			g_scr_gamecircle_listener.reportScore((long)score);
+		}
+	}
+
+	public virtual void initializeInAppPurchase()
+	{
+		UnityScript.Lang.Array array = new UnityScript.Lang.Array(new object[4]
+		{
+			GetStaticValByPlatform(typeof(Global), "inapp_100coins_"),
+			GetStaticValByPlatform(typeof(Global), "inapp_350coins_"),
+			GetStaticValByPlatform(typeof(Global), "inapp_750coins_"),
+			GetStaticValByPlatform(typeof(Global), "inapp_1200coins_")
+		});
+		if (CSGlobal.IsAmazonOS())
+		{
+			AmazonIAP.initiateItemDataRequest((string[])array.ToBuiltin(typeof(string)));
+		}
+		else
+		{
+			GoogleIAB.init(inapp_key_android);
+		}
+	}
+
+	public virtual void IAB_billingSupportedEvent()
+	{
+		googleIAB_enabled = true;
+		UnityScript.Lang.Array array = new UnityScript.Lang.Array(new object[4]
+		{
+			GetStaticValByPlatform(typeof(Global), "inapp_100coins_"),
+			GetStaticValByPlatform(typeof(Global), "inapp_350coins_"),
+			GetStaticValByPlatform(typeof(Global), "inapp_750coins_"),
+			GetStaticValByPlatform(typeof(Global), "inapp_1200coins_")
+		});
+		GoogleIAB.queryInventory((string[])array.ToBuiltin(typeof(string)));
+	}
+
+	public virtual void IAB_queryInventorySucceededEvent()
+	{
+	}
+
+	public virtual void Amazon_itemDataRequestFinishedEvent()
+	{
+	}
+
+	public virtual void purchaseItem(int idx)
+	{
+	}
+
+	public virtual void purchaseItem(string item_id)
+	{
+		if (IsAmazonOS())
+		{
+			AmazonIAP.initiatePurchaseRequest(item_id);
+		}
+		else if (googleIAB_enabled)
+		{
+			CSGlobal.consumeGoogleIABProduct(item_id);
+		}
+		else
+		{
+			Debug.Log("MYLOG : Google IAB is not supported yet.");
+		}
+	}
+
+	public virtual void purchaseSuccessed(string id)
+	{
+		int num = 0;
+		Debug.Log(RuntimeServices.op_Addition("purchase Successed called with id = ", id));
+		object staticValByPlatform = GetStaticValByPlatform(typeof(Global), "inapp_100coins_");
+		if (!(staticValByPlatform is string))
+		{
+			staticValByPlatform = RuntimeServices.Coerce(staticValByPlatform, typeof(string));
+		}
+		string text = (string)staticValByPlatform;
+		object staticValByPlatform2 = GetStaticValByPlatform(typeof(Global), "inapp_350coins_");
+		if (!(staticValByPlatform2 is string))
+		{
+			staticValByPlatform2 = RuntimeServices.Coerce(staticValByPlatform2, typeof(string));
+		}
+		string text2 = (string)staticValByPlatform2;
+		object staticValByPlatform3 = GetStaticValByPlatform(typeof(Global), "inapp_750coins_");
+		if (!(staticValByPlatform3 is string))
+		{
+			staticValByPlatform3 = RuntimeServices.Coerce(staticValByPlatform3, typeof(string));
+		}
+		string text3 = (string)staticValByPlatform3;
+		object staticValByPlatform4 = GetStaticValByPlatform(typeof(Global), "inapp_1200coins_");
+		if (!(staticValByPlatform4 is string))
+		{
+			staticValByPlatform4 = RuntimeServices.Coerce(staticValByPlatform4, typeof(string));
+		}
+		string text4 = (string)staticValByPlatform4;
+		if (id.CompareTo(text) == 0)
+		{
+			num = 120;
+		}
+		else if (id.CompareTo(text2) == 0)
+		{
+			num = 450;
+		}
+		else if (id.CompareTo(text3) == 0)
+		{
+			num = 1050;
+		}
+		else if (id.CompareTo(text4) == 0)
+		{
+			num = 1800;
+		}
+		g_scr_score_manager.IncreaseAvailableCoinCount(num, true);
+	}
+
+	public virtual void purchaseCancelled(string error)
+	{
+		Debug.Log(RuntimeServices.op_Addition("purchase cancelled called with error = ", error));
+	}
+
+	public virtual void purchaseFailed(string error)
+	{
+		Debug.Log(RuntimeServices.op_Addition("purchase failed called with error = ", error));
+	}
+
+	public virtual void tapjoyTapPointsLoaded()
+	{
+		int num = tapjoyGetNewCoins();
+		if (num > 0)
+		{
+			g_scr_score_manager.IncreaseAvailableCoinCount(num, true);
+		}
+		saveToPlayerPrefs();
+	}
+
+	public virtual void tapjoyRequestGetTapPoints()
+	{
+		TapjoyPlugin.GetTapPoints();
+	}
+
+	public virtual int tapjoyGetNewCoins()
+	{
+		int num = TapjoyPlugin.QueryTapPoints();
+		int num2 = num - g_tapjoy_coins;
+		num2 = ((num2 >= 0) ? num2 : 0);
+		g_tapjoy_coins = num;
+		return num2;
+	}
+}
