@@ -58,10 +58,9 @@ public class MainMenu : MonoBehaviour {
 						vPoint.x = rect1.x;
 					if ( vPoint.x > rect1.xMax )
 						vPoint.x = rect1.xMax;
-					// This changes only the local copy; the knob texture itself is not moved by
-					// this line.
 					rect2.x = vPoint.x;
-					float	volume = (vPoint.x-rect1.width/2)/rect1.width;
+					Global.SetTextureRect( texture_volume_slider, rect2 );
+					float	volume = (vPoint.x-rect1.x)/rect1.width;
 					Global.SetVolume ( volume );
 				}
 				break;

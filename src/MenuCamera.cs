@@ -140,7 +140,7 @@ public class MenuCamera : MonoBehaviour {
 				// Which free-coin offer opens depends on the Tapjoy setting and on Amazon; the
 				// Tapjoy currency ID is read per platform.
 				if ( Global.IsVersion2Tapjoy() ) {
-					string currency = (string)CSGlobal.GetStaticValByPlatform(typeof(CSGlobal), "tapjoy_currency_");
+					string currency = (string)Global.GetStaticValByPlatform(typeof(CSGlobal), "tapjoy_currency_");
 					TapjoyPlugin.ShowOffersWithCurrencyID(currency, false);
 				}
 				else {
