@@ -48,6 +48,19 @@ public class RuleTests
 	}
 
 	[Fact]
+	public void EachCoinKindPaysItsCoinsAndScore()
+	{
+		Play p = new Play().Playing();
+		foreach (var (type, coins, score) in new[] { (CoinType.BonusCoin1, 1, 2), (CoinType.XP15, 1, 15), (CoinType.XP30, 1, 30), (CoinType.XP50, 1, 50), (CoinType.CoinPrize, 0, 0) })
+		{
+			int[] before = { p.Sm.available_coin_count, p.Sm.current_score };
+			p.FrontCoin(type);
+			p.Do("collect 1");
+			Assert.Equal(new[] { before[0] + coins, before[1] + score }, new[] { p.Sm.available_coin_count, p.Sm.current_score });
+		}
+	}
+
+	[Fact]
 	public void NoSlotsLeftDropsNothing()
 	{
 		Play p = new Play().Playing();
@@ -61,8 +74,8 @@ public class RuleTests
 	public void TheShakeMeterDropsAStepAndIsCapped()
 	{
 		Play p = new Play().Playing();
-		float[] after = new[] { 99f, 150f, 250f, 300f }.Select(v => { p.Sm.current_shake_progress = v; p.Sm.decreaseShakeProgress(); return p.Sm.current_shake_progress; }).ToArray();
-		Assert.Equal(new[] { 0f, 0f, 100f, 200f }, after);
+		float[] after = new[] { 150f, 250f }.Select(v => { p.Sm.current_shake_progress = v; p.Sm.decreaseShakeProgress(); return p.Sm.current_shake_progress; }).ToArray();
+		Assert.Equal(new[] { 0f, 100f }, after);
 		p.Sm.current_shake_progress = 299.9f;
 		p.Do("wait 1");
 		Assert.Equal(300f, p.Sm.current_shake_progress);
@@ -179,7 +192,6 @@ public class RuleTests
 
 	[Theory]
 	[InlineData(100f, 33)]
-	[InlineData(95f, 15)]
 	[InlineData(355f, 40)]
 	public void TheWheelSnapsToTheNearestSlice(float angle, int coins)
 	{

@@ -2,7 +2,7 @@
 // logs what it was asked and shows nothing.
 using UnityEngine;
 
-public enum MoPubAdPlacement { TopLeft, TopCenter, TopRight, Centered, BottomLeft, BottomCenter, BottomRight }
+public enum MoPubAdPlacement { BottomCenter }
 
 public static class ChartBoostAndroid
 {

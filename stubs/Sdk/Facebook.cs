@@ -3,7 +3,7 @@
 using System;
 using UnityEngine;
 
-public enum FacebookSessionDefaultAudience { None, OnlyMe, Friends, Everyone }
+public enum FacebookSessionDefaultAudience { Everyone }
 
 public static class FacebookManager
 {
@@ -37,9 +37,5 @@ public class Facebook
 {
 	public static readonly Facebook instance = new Facebook();
 
-	public void postMessage(string message, Action<string, object> completionHandler)
-	{
-		Debug.Log("Facebook : post " + message);
-		completionHandler("no sign-in service here", null);
-	}
+	public void postMessage(string message, Action<string, object> completionHandler) { Debug.Log("Facebook : post " + message); }
 }

@@ -4,9 +4,9 @@ using System;
 
 namespace UnityEngine
 {
-	public enum TextAnchor { UpperLeft, UpperCenter, UpperRight, MiddleLeft, MiddleCenter, MiddleRight, LowerLeft, LowerCenter, LowerRight }
+	public enum TextAnchor { MiddleCenter }
 
-	public enum TextAlignment { Left, Center, Right }
+	public enum TextAlignment { Center }
 
 	public class Texture : Object
 	{
