@@ -34,10 +34,9 @@ public class PrizeCamera : MonoBehaviour {
 
 		string text = "";
 		for ( int i = 0; i < 10; i++ ) {
-			text += "Prize " + (i + 1) + " :";
+			text += (i == 0 ? "" : "\n") + "Prize " + (i + 1) + " :";
 			for ( int j = 0; j < 4; j++ )
 				text += " " + pm.getPrizeCount(i, j);
-			text += "\n";
 		}
 		text_prize_counts.text = text;
 	}
