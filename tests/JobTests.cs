@@ -9,15 +9,13 @@ using Xunit;
 /// </summary>
 public class JobTests
 {
-	static CoinType Type(GameObject coin) { return ((CoinAction)coin.GetComponent(typeof(CoinAction))).coin_type; }
-
 	[Fact]
 	public void StartShowsWelcomeWithTheFirstLayout()
 	{
 		Play p = new Play();
 		Assert.Equal(GameMode.Welcome, p.G.g_gamemode);
 		Assert.Equal("Welcome | coins 40 | score 0/100 | level 1 | board 38", string.Join(" | ", p.host.Status().Split(" | ").Take(5)));
-		int[] types = Enumerable.Range(0, 38).Select(i => (int)Type(p.Coin(i))).ToArray();
+		int[] types = Enumerable.Range(0, 38).Select(i => (int)Play.Type(p.Coin(i))).ToArray();
 		Assert.Equal(36, types.Count(t => t == (int)CoinType.Normal));
 		Assert.Equal(new[] { (int)CoinType.CoinPrize, (int)CoinType.CoinShower }, types.Skip(36));
 		Assert.Contains("Chartboost : init", p.Log);
@@ -47,7 +45,7 @@ public class JobTests
 		Vector3 screen = Camera.main.WorldToScreenPoint(p.LastCoin().transform.position);
 		Assert.Equal(300f, screen.x, 2);
 		Assert.True(p.LastCoin().transform.position.z <= 12f);
-		Assert.Equal(CoinType.Normal, Type(p.LastCoin()));
+		Assert.Equal(CoinType.Normal, Play.Type(p.LastCoin()));
 		Assert.True(p.G.taphere.GetComponent<TapHere>().touched);
 		Assert.Contains("| slots 5 |", p.Do("wait 4"));
 	}
@@ -159,7 +157,7 @@ public class JobTests
 		GameObject dropped = p.LastCoin();
 		Vector3 place = dropped.transform.position;
 		p.Do("pause");
-		CoinType[] types = Enumerable.Range(0, p.G.getCoinCount()).Select(i => Type(p.Coin(i))).ToArray();
+		CoinType[] types = Enumerable.Range(0, p.G.getCoinCount()).Select(i => Play.Type(p.Coin(i))).ToArray();
 
 		Play again = new Play(p.prefs);
 		Assert.Equal(new[] { 2, 120, 46, p.G.getCoinCount() }, new[] { again.Sm.current_level, again.Sm.current_score, again.Sm.available_coin_count, again.G.getCoinCount() });
@@ -169,6 +167,6 @@ public class JobTests
 		GameObject restored = again.LastCoin();
 		Assert.Equal(place, restored.transform.position);
 		Assert.Equal(dropped.transform.rotation, restored.transform.rotation);
-		Assert.Equal(types, Enumerable.Range(0, types.Length).Select(i => Type(again.Coin(i))));
+		Assert.Equal(types, Enumerable.Range(0, types.Length).Select(i => Play.Type(again.Coin(i))));
 	}
 }

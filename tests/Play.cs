@@ -70,8 +70,5 @@ public sealed class Play
 		return coin;
 	}
 
-	public static float Field(object o, string name)
-	{
-		return Convert.ToSingle(o.GetType().GetField(name, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Public).GetValue(o));
-	}
+	public static CoinType Type(GameObject coin) { return ((CoinAction)coin.GetComponent(typeof(CoinAction))).coin_type; }
 }

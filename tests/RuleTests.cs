@@ -216,11 +216,11 @@ public class RuleTests
 		Assert.Equal(board + 6, p.G.getCoinCount());
 		p.FrontCoin(CoinType.CoinGift);
 		p.Do("collect 1");
-		Assert.Equal(new[] { CoinType.CoinWall, CoinType.CoinShower, CoinType.CoinGift, CoinType.BonusCoinGiant }, Enumerable.Range(board + 6, 4).Select(i => ((CoinAction)p.Coin(i).GetComponent(typeof(CoinAction))).coin_type));
+		Assert.Equal(new[] { CoinType.CoinWall, CoinType.CoinShower, CoinType.CoinGift, CoinType.BonusCoinGiant }, Enumerable.Range(board + 6, 4).Select(i => Play.Type(p.Coin(i))));
 		Global.param_giant_to_more_coins_count = 3;
 		p.FrontCoin(CoinType.BonusCoinGiant);
 		p.Do("collect 1");
-		Assert.Equal(CoinType.GiantCoin, ((CoinAction)p.Coin(board + 10).GetComponent(typeof(CoinAction))).coin_type);
+		Assert.Equal(CoinType.GiantCoin, Play.Type(p.Coin(board + 10)));
 		Assert.Equal(board + 15, p.G.getCoinCount());
 		p.Do("wait 0.1");
 		Assert.Contains("Vibrating for giant coin", p.Log);

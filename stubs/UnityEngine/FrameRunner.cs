@@ -42,10 +42,7 @@ namespace UnityEngine
 		public static void Load()
 		{
 			loaded = true;
-			foreach (GameObject go in scene.ToArray())
-				if (go.active)
-					foreach (MonoBehaviour s in Scripts(go))
-						Wake(s);
+			Wake(scene.ToArray());
 		}
 
 		public static void Step(float dt)
@@ -102,14 +99,7 @@ namespace UnityEngine
 			return list;
 		}
 
-		static List<MonoBehaviour> Scripts(GameObject go)
-		{
-			List<MonoBehaviour> list = new List<MonoBehaviour>();
-			foreach (Component c in go.components.ToArray())
-				if (c is MonoBehaviour && !c.destroyed)
-					list.Add((MonoBehaviour)c);
-			return list;
-		}
+		static Component[] Scripts(GameObject go) { return go.GetComponents(typeof(MonoBehaviour)); }
 
 		static List<GameObject> Tree(GameObject go, List<GameObject> list)
 		{
@@ -133,10 +123,15 @@ namespace UnityEngine
 		internal static void WakeTree(GameObject root)
 		{
 			if (loaded)
-				foreach (GameObject go in Tree(root, new List<GameObject>()))
-					if (go.active)
-						foreach (MonoBehaviour s in Scripts(go))
-							Wake(s);
+				Wake(Tree(root, new List<GameObject>()));
+		}
+
+		static void Wake(IEnumerable<GameObject> objects)
+		{
+			foreach (GameObject go in objects)
+				if (go.active)
+					foreach (MonoBehaviour s in Scripts(go))
+						Wake(s);
 		}
 
 		internal static void SetActive(GameObject go, bool value)
