@@ -91,6 +91,10 @@ public class CoinAction : MonoBehaviour {
 		// coin and 30 score, and a prize coin gives nothing because its reward comes from the
 		// prize effect.
 		if (coll.gameObject.name.Contains ("Receivecoin_Bet")) {
+			// A coin is collected once, even if it touches the collector again before it is gone.
+			if (collision_detected == true)
+				return;
+			collision_detected = true;
 
 			int available_coin_count = 0;
 			int score = 0;

@@ -61,10 +61,9 @@ public class LevelupAction : MonoBehaviour {
 		if ( main_texture != null ) {
 			Rect rect = Global.GetTextureRect(main_texture);
 			if ( rect.width >= texture_width ) {
-				stay_counter += 1;
-				// stay_counter counts frames, so this roughly measures two seconds at the current
-				// frame time.
-				if ( stay_counter * Time.deltaTime > 2.0f ) {
+				stay_counter += Time.deltaTime;
+				// stay_counter adds up the frame times, so the banner stays two seconds.
+				if ( stay_counter > 2.0f ) {
 					effectCameraScript.onLevelupEffectDestroyed(this.gameObject);
 					Destroy(this.gameObject);
 				}

@@ -140,10 +140,9 @@ public class PrizeCollectEffect : MonoBehaviour
         if((this.main_texture != null)) {
             Rect rc = Global.GetTextureRect(this.main_texture);
             if((rc.width >= this.texture_width)) {
-                this.stay_counter++;
-                // stay_counter counts frames, and multiplying by the current frame's deltaTime
-                // gives roughly three seconds only when the frame rate is steady.
-                if(((this.stay_counter * Time.deltaTime) > 3.0f)) {
+                this.stay_counter += Time.deltaTime;
+                // stay_counter adds up the frame times, so the popup stays three seconds.
+                if((this.stay_counter > 3.0f)) {
                     this.effectCameraScript.OnPrizeEffectDestroyed(this.gameObject);
                     GameObject.Destroy(this.gameObject);
                 }

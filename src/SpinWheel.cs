@@ -158,11 +158,11 @@ public class SpinWheel : MonoBehaviour {
 				this.state = SpinState.Stopped;
 
 				// This snaps to the nearest slice: add 8, then floor to a multiple of 18. For
-				// example, 100 becomes 108, and 95 becomes 90. Angles of 352 and above are forced
-				// to 351, which gives 342. This keeps the index at 19 or below.
+				// example, 100 becomes 108, and 95 becomes 90. Angles of 352 and above count from
+				// -8, so they snap to slice 0. This keeps the index at 19 or below.
 				int n2 = (int)this.ang_current;
 				if( n2 + 8 >= 360 )
-					n2 = 351;
+					n2 -= 360;
 
 				n2 += 8;
 				n2 = n2 / 18;

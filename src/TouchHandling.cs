@@ -74,7 +74,7 @@ public class TouchHandling : MonoBehaviour {
 				}
 				else if(sm.dropable_count != 0) {
 
-					Debug.DrawRay(ray2.origin, hit.point);
+					Debug.DrawRay(ray2.origin, hit.point - ray2.origin);
 					float forward;
 	
 					// generate coin

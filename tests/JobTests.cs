@@ -60,6 +60,7 @@ public class JobTests
 		Assert.Null(Play.Find<EffectAction>());
 		Assert.Matches("Generate bonus|Random bonus is failed", p.Log);
 		Assert.Contains("| coins 43 | score 3/100 | level 1 | board 34 |", p.Do("lose 1"));
+		Assert.Contains("| coins 43 | score 4/100 | level 1 | board 34 |", p.Do("tap 384 840", "collect 1"));
 	}
 
 	[Fact]

@@ -192,7 +192,7 @@ public class RuleTests
 
 	[Theory]
 	[InlineData(100f, 33)]
-	[InlineData(355f, 40)]
+	[InlineData(355f, 2)]
 	public void TheWheelSnapsToTheNearestSlice(float angle, int coins)
 	{
 		Play p = new Play().Playing();
