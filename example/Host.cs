@@ -40,10 +40,10 @@ public class Host
 				FrameRunner.Step(FrameTime);
 			break;
 		case "collect":
-			Fall(Coins((c1, c2) => c1.transform.position.z.CompareTo(c2.transform.position.z)), (int)a, "Receivecoin_Bet");
+			Fall((c1, c2) => c1.transform.position.z.CompareTo(c2.transform.position.z), (int)a, "Receivecoin_Bet");
 			break;
 		case "lose":
-			Fall(Coins((c1, c2) => Math.Abs(c2.transform.position.x).CompareTo(Math.Abs(c1.transform.position.x))), (int)a, "ReceiveFailedcoin_Bet");
+			Fall((c1, c2) => Math.Abs(c2.transform.position.x).CompareTo(Math.Abs(c1.transform.position.x)), (int)a, "ReceiveFailedcoin_Bet");
 			break;
 		case "pause":
 			FrameRunner.Pause(true, 0f);
@@ -72,9 +72,12 @@ public class Host
 		return coins;
 	}
 
-	// The first n coins touch the collector, then a frame runs.
-	void Fall(List<GameObject> coins, int n, string collector)
+	// A frame runs, so that a coin dropped just before has started as a real one has when it
+	// falls; then the first n coins in that order touch the collector, and a frame runs.
+	void Fall(Comparison<GameObject> order, int n, string collector)
 	{
+		FrameRunner.Step(FrameTime);
+		List<GameObject> coins = Coins(order);
 		Collision into = new Collision(GameObject.Find(collector));
 		foreach (GameObject coin in coins.GetRange(0, Math.Min(n, coins.Count)))
 			coin.SendMessage("OnCollisionEnter", into, SendMessageOptions.DontRequireReceiver);
