@@ -38,9 +38,7 @@ namespace UnityEngine
 			System.Collections.Generic.List<Object> found = new System.Collections.Generic.List<Object>();
 			foreach (GameObject go in FrameRunner.scene)
 				if (go.active)
-					foreach (Component c in go.components)
-						if (!c.destroyed && type.IsInstanceOfType(c))
-							found.Add(c);
+					found.AddRange(go.GetComponents(type));
 			return found.ToArray();
 		}
 
