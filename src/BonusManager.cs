@@ -288,7 +288,7 @@ public class BonusManager : MonoBehaviour
 			// Enforces a minimum gap between prizes; generatePrize records the time.
 			if (last_prize_gen_time + Global.param_prize_generation_interval > Time.time)
 			{
-				Debug.Log(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition("Random prize is failed as prize generation interval. last time = ", (object)last_prize_gen_time), "   interval = "), (object)Global.param_prize_generation_interval), "   time = "), (object)Time.time));
+				Debug.Log(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition("Random prize is failed as prize generation interval. last time = ", last_prize_gen_time), "   interval = "), Global.param_prize_generation_interval), "   time = "), Time.time));
 				return false;
 			}
 		}
@@ -495,7 +495,7 @@ public class BonusManager : MonoBehaviour
 		{
 			int prize_index = (int)prize_type;
 			int sub_index = (int)prize_subtype;
-			string prefab_name = RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition("prefab_prize", (object)(prize_index + 1)), "_"), (object)(sub_index + 1));
+			string prefab_name = RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition("prefab_prize", prize_index + 1), "_"), sub_index + 1);
 			Debug.Log(RuntimeServices.op_Addition("prize name = ", prefab_name));
 			object field_value = GetType().GetField(prefab_name).GetValue(this);
 			if (!(field_value is GameObject))

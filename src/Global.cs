@@ -127,7 +127,7 @@ public class Global : MonoBehaviour
 	public static int param_coin_regeneration_limit = 40;
 
 	[NonSerialized]
-	public static float param_prize_generation_interval = (float)100;
+	public static float param_prize_generation_interval = 100f;
 
 	[NonSerialized]
 	public static int max_coin_count = 60;
@@ -656,7 +656,7 @@ public class Global : MonoBehaviour
 
 	public static void SetTextureRect(GUITexture w, Rect rcScreen)
 	{
-		if ((UnityEngine.Object)w == (UnityEngine.Object)null)
+		if (w == null)
 		{
 			return;
 		}
@@ -682,7 +682,7 @@ public class Global : MonoBehaviour
 
 	public static void SetTextPosition(GUIText t, Vector2 pos)
 	{
-		if ((UnityEngine.Object)t == (UnityEngine.Object)null)
+		if (t == null)
 		{
 			return;
 		}
@@ -698,7 +698,7 @@ public class Global : MonoBehaviour
 
 	public static Rect GetTextureRect(GUITexture w)
 	{
-		if ((UnityEngine.Object)w == (UnityEngine.Object)null)
+		if (w == null)
 		{
 			return new Rect(0f, 0f, 0f, 0f);
 		}
@@ -709,7 +709,7 @@ public class Global : MonoBehaviour
 
 	public static Vector2 GetTextPosition(GUIText t)
 	{
-		if ((UnityEngine.Object)t == (UnityEngine.Object)null)
+		if (t == null)
 		{
 			return new Vector2(0f, 0f);
 		}
@@ -718,7 +718,7 @@ public class Global : MonoBehaviour
 
 	public static Rect GetTextRect(GUIText t)
 	{
-		if ((UnityEngine.Object)t == (UnityEngine.Object)null)
+		if (t == null)
 		{
 			return new Rect(0f, 0f, 0f, 0f);
 		}
@@ -914,9 +914,9 @@ public class Global : MonoBehaviour
 		if (num > 0f)
 		{
 			Debug.Log(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition("MYLOG : current diff = ", num.ToString()), "   Global.param_regeneration_max_counter_offline = "), param_regeneration_max_counter_offline.ToString()));
-			if (g_scr_score_manager.available_coin_count < param_coin_regeneration_limit && num > (float)param_regeneration_max_counter_offline)
+			if (g_scr_score_manager.available_coin_count < param_coin_regeneration_limit && num > param_regeneration_max_counter_offline)
 			{
-				int num3 = (int)(num / (float)param_regeneration_max_counter_offline);
+				int num3 = (int)(num / param_regeneration_max_counter_offline);
 				num3 = g_scr_score_manager.IncreaseAvailableCoinCount(num3, false);
 				g_scr_welcomecamera.increased_count = num3;
 				g_scr_welcomecamera.refreshTexts();
@@ -950,7 +950,7 @@ public class Global : MonoBehaviour
 				obj = RuntimeServices.Coerce(obj, typeof(GameObject));
 			}
 			GameObject gameObject = (GameObject)obj;
-			if ((UnityEngine.Object)gameObject == (UnityEngine.Object)null)
+			if (gameObject == null)
 			{
 				continue;
 			}
@@ -1029,7 +1029,7 @@ public class Global : MonoBehaviour
 			text2 = RuntimeServices.op_Addition(text, "_rotw");
 			rot.w = MyPlayerPrefs.GetFloat(text2);
 			gameObject = g_scr_bonus_manager.createCoin(type, type2, sub_type, pos, rot);
-			if (!((UnityEngine.Object)gameObject == (UnityEngine.Object)null))
+			if (!(gameObject == null))
 			{
 				gameObject.SendMessage("enableParticle", false, SendMessageOptions.DontRequireReceiver);
 				gameObject.SendMessage("enableSound", false, SendMessageOptions.DontRequireReceiver);
@@ -1131,17 +1131,17 @@ public class Global : MonoBehaviour
 			initial_available_coin_count = 100;
 		}
 		Physics.gravity = new Vector3(0f, -30f, 0f);
-		g_scr_menucamera = (MenuCamera)((Component)g_camera_menu).GetComponent(typeof(MenuCamera));
-		g_scr_effectcamera = (EffectCameraScript)((Component)g_camera_effect).GetComponent(typeof(EffectCameraScript));
-		g_scr_maincamera = (MainCamera)((Component)g_camera_main).GetComponent(typeof(MainCamera));
+		g_scr_menucamera = (MenuCamera)g_camera_menu.GetComponent(typeof(MenuCamera));
+		g_scr_effectcamera = (EffectCameraScript)g_camera_effect.GetComponent(typeof(EffectCameraScript));
+		g_scr_maincamera = (MainCamera)g_camera_main.GetComponent(typeof(MainCamera));
 		g_scr_score_manager = (ScoreManager)g_score_manager.GetComponent(typeof(ScoreManager));
-		g_scr_prizecamera = (PrizeCamera)((Component)g_camera_prize).GetComponent(typeof(PrizeCamera));
+		g_scr_prizecamera = (PrizeCamera)g_camera_prize.GetComponent(typeof(PrizeCamera));
 		g_scr_bonus_manager = (BonusManager)g_bonus_manager.GetComponent(typeof(BonusManager));
 		g_scr_prize_manager = (PrizeManager)g_prize_manager.GetComponent(typeof(PrizeManager));
 		g_scr_mainmenu = (MainMenu)g_camera_mainmenu.GetComponent(typeof(MainMenu));
-		g_scr_welcomecamera = (WelcomeCamera)((Component)g_camera_welcome).GetComponent(typeof(WelcomeCamera));
-		g_scr_helpcamera = (HelpCamera)((Component)g_camera_help).GetComponent(typeof(HelpCamera));
-		g_scr_coinshopalert = (CoinShopAlertCamera)((Component)g_camera_coinshop_alert).GetComponent(typeof(CoinShopAlertCamera));
+		g_scr_welcomecamera = (WelcomeCamera)g_camera_welcome.GetComponent(typeof(WelcomeCamera));
+		g_scr_helpcamera = (HelpCamera)g_camera_help.GetComponent(typeof(HelpCamera));
+		g_scr_coinshopalert = (CoinShopAlertCamera)g_camera_coinshop_alert.GetComponent(typeof(CoinShopAlertCamera));
 		g_scr_audiocontainer = (AudioContainer)g_audio_container.GetComponent(typeof(AudioContainer));
 		g_camera_spinwheel = GameObject.Find("12.SpinWheelCamera").camera;
 		g_camera_saleinfo = GameObject.Find("13.SaleInfoCamera").camera;
@@ -1285,8 +1285,8 @@ public class Global : MonoBehaviour
 		{
 			transform = transform_ipad_camera;
 		}
-		((Component)g_camera_main).gameObject.transform.position = transform.position;
-		((Component)g_camera_main).gameObject.transform.rotation = transform.rotation;
+		g_camera_main.gameObject.transform.position = transform.position;
+		g_camera_main.gameObject.transform.rotation = transform.rotation;
 		Debug.Log("MYLOG : Facebook start");
 		FacebookAndroid.init();
 		Debug.Log("MYLOG : Chartboost binding start");
@@ -1449,9 +1449,9 @@ public class Global : MonoBehaviour
 			num2 = 0;
 			while (num2 < 4)
 			{
-				zero.x = firstline_position.position.x + coin_size.x * (float)num2;
+				zero.x = firstline_position.position.x + coin_size.x * num2;
 				zero.y = firstline_position.position.y;
-				zero.z = firstline_position.position.z - coin_size.y * (float)num;
+				zero.z = firstline_position.position.z - coin_size.y * num;
 				GameObject gameObject = g_scr_bonus_manager.createCoin(CoinType.Normal, PrizeType.Prize1, PrizeSubType.PrizeSub_1, zero, new Quaternion(0.7f, 0f, 0f, -0.7f));
 				gameObject.SendMessage("enableSound", false, SendMessageOptions.DontRequireReceiver);
 				addCoin(gameObject);
@@ -1465,9 +1465,9 @@ public class Global : MonoBehaviour
 			num2 = 0;
 			while (num2 < 7)
 			{
-				zero.x = secondline_position.position.x + coin_size.x * (float)num2;
+				zero.x = secondline_position.position.x + coin_size.x * num2;
 				zero.y = secondline_position.position.y;
-				zero.z = secondline_position.position.z - coin_size.y * (float)num;
+				zero.z = secondline_position.position.z - coin_size.y * num;
 				GameObject gameObject2 = g_scr_bonus_manager.createCoin(CoinType.Normal, PrizeType.Prize1, PrizeSubType.PrizeSub_1, zero, new Quaternion(0.7f, 0f, 0f, -0.7f));
 				gameObject2.SendMessage("enableSound", false, SendMessageOptions.DontRequireReceiver);
 				addCoin(gameObject2);
@@ -1476,13 +1476,13 @@ public class Global : MonoBehaviour
 			num++;
 		}
 		GameObject gameObject3 = g_scr_bonus_manager.createCoin(CoinType.CoinPrize, PrizeType.Prize3, PrizeSubType.PrizeSub_3, firstprize_transform.position, firstprize_transform.rotation);
-		if (!((UnityEngine.Object)gameObject3 == (UnityEngine.Object)null))
+		if (!(gameObject3 == null))
 		{
 			gameObject3.SendMessage("enableSound", false, SendMessageOptions.DontRequireReceiver);
 			addCoin(gameObject3);
 		}
 		GameObject gameObject4 = g_scr_bonus_manager.createCoin(CoinType.CoinShower, PrizeType.Prize1, PrizeSubType.PrizeSub_1, firstbonus_transform.position, firstbonus_transform.rotation);
-		if (!((UnityEngine.Object)gameObject4 == (UnityEngine.Object)null))
+		if (!(gameObject4 == null))
 		{
 			gameObject4.SendMessage("enableSound", false, SendMessageOptions.DontRequireReceiver);
 			addCoin(gameObject4);
@@ -1497,7 +1497,7 @@ public class Global : MonoBehaviour
 		}
 		else
 		{
-			if (!((UnityEngine.Object)g_mainBet != (UnityEngine.Object)null))
+			if (!(g_mainBet != null))
 			{
 				return;
 			}
@@ -1520,7 +1520,7 @@ public class Global : MonoBehaviour
 			Debug.Log("Already vibrating");
 			return;
 		}
-		if (!((UnityEngine.Object)g_mainBet != (UnityEngine.Object)null))
+		if (!(g_mainBet != null))
 		{
 			return;
 		}
@@ -1537,7 +1537,7 @@ public class Global : MonoBehaviour
 
 	public virtual void addCoin(GameObject c)
 	{
-		if (!((UnityEngine.Object)c == (UnityEngine.Object)null))
+		if (!(c == null))
 		{
 			g_arr_coins.Add(c);
 		}
@@ -1556,7 +1556,7 @@ public class Global : MonoBehaviour
 				obj = RuntimeServices.Coerce(obj, typeof(GameObject));
 			}
 			gameObject = (GameObject)obj;
-			if ((UnityEngine.Object)gameObject == (UnityEngine.Object)c_remove)
+			if (gameObject == c_remove)
 			{
 				g_arr_coins.RemoveAt(num);
 				break;
@@ -1605,23 +1605,23 @@ public class Global : MonoBehaviour
 
 	public virtual void refreshCamerasByGameMode(GameMode m)
 	{
-		((Component)g_camera_main).active = true;
-		((Component)g_camera_prize).active = m == GameMode.Prize;
-		((Component)g_camera_prizebg).active = ((Component)g_camera_prize).active;
-		((Component)g_camera_selection).active = ((Component)g_camera_prize).active;
-		((Component)g_camera_menu).active = (m == GameMode.Playing || m == GameMode.CoinShopAlert);
+		g_camera_main.active = true;
+		g_camera_prize.active = m == GameMode.Prize;
+		g_camera_prizebg.active = g_camera_prize.active;
+		g_camera_selection.active = g_camera_prize.active;
+		g_camera_menu.active = (m == GameMode.Playing || m == GameMode.CoinShopAlert);
 		refreshCoinshopParticleState();
-		((Component)g_camera_effect).active = true;
-		((Component)g_camera_coinshop).active = m == GameMode.CoinShop;
-		((Component)g_camera_welcome).active = m == GameMode.Welcome;
-		((Component)g_camera_help).active = m == GameMode.HelpPage || m == GameMode.CoinKey;
-		if (((Component)g_camera_help).active)
+		g_camera_effect.active = true;
+		g_camera_coinshop.active = m == GameMode.CoinShop;
+		g_camera_welcome.active = m == GameMode.Welcome;
+		g_camera_help.active = m == GameMode.HelpPage || m == GameMode.CoinKey;
+		if (g_camera_help.active)
 		{
 			g_scr_helpcamera.refreshMask(m);
 		}
-		((Component)g_camera_coinshop_alert).active = m == GameMode.CoinShopAlert;
-		((Component)g_camera_spinwheel).active = m == GameMode.SpinWheel;
-		((Component)g_camera_saleinfo).active = m == GameMode.SaleInfo;
+		g_camera_coinshop_alert.active = m == GameMode.CoinShopAlert;
+		g_camera_spinwheel.active = m == GameMode.SpinWheel;
+		g_camera_saleinfo.active = m == GameMode.SaleInfo;
 	}
 
 	public virtual int getCoinCount()
@@ -1640,7 +1640,7 @@ public class Global : MonoBehaviour
 				obj = RuntimeServices.Coerce(obj, typeof(GameObject));
 			}
 			GameObject gameObject = (GameObject)obj;
-			if ((UnityEngine.Object)gameObject == (UnityEngine.Object)null)
+			if (gameObject == null)
 			{
 				continue;
 			}
@@ -1664,7 +1664,7 @@ public class Global : MonoBehaviour
 				obj = RuntimeServices.Coerce(obj, typeof(GameObject));
 			}
 			GameObject gameObject = (GameObject)obj;
-			if ((UnityEngine.Object)gameObject == (UnityEngine.Object)null)
+			if (gameObject == null)
 			{
 				continue;
 			}
@@ -1683,7 +1683,7 @@ public class Global : MonoBehaviour
 		bool enabled = coinshop_particle_enabled;
 		if (enabled)
 		{
-			enabled = ((Behaviour)g_camera_menu).enabled;
+			enabled = g_camera_menu.enabled;
 		}
 		EnableParticle(gameObject, enabled);
 	}
@@ -1707,7 +1707,7 @@ public class Global : MonoBehaviour
 	{
 		if (IsAmazonOS())
 		{
-			g_scr_gamecircle_listener.reportScore((long)score);
+			g_scr_gamecircle_listener.reportScore(score);
 		}
 	}
 
