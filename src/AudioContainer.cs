@@ -70,8 +70,7 @@ public class AudioContainer : MonoBehaviour
 	/// </summary>
 	public virtual AudioClip GetClip(SoundType a)
 	{
-		SoundType soundType = a;
-		return soundType switch
+		return a switch
 		{
 			SoundType.Sound_BonusXPCollected => audio_bonusxp_collected, 
 			SoundType.Sound_CoinOnTable => audio_coin_on_table, 

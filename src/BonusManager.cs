@@ -328,8 +328,7 @@ public class BonusManager : MonoBehaviour
 				}
 			}
 		}
-		bool result = generatePrize((PrizeType)(prize_index - 1), (PrizeSubType)(sub_index - 1));
-		return result;
+		return generatePrize((PrizeType)(prize_index - 1), (PrizeSubType)(sub_index - 1));
 	}
 
 	/// <summary>

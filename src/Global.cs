@@ -660,24 +660,12 @@ public class Global : MonoBehaviour
 		{
 			return;
 		}
-		float width = s_width / 2f;
-		float height = s_height / 2f;
-		float center_posx = rcScreen.x - width;
 		Rect pixelInset = w.pixelInset;
-		pixelInset.x = center_posx;
+		pixelInset.x = rcScreen.x - s_width / 2f;
+		pixelInset.y = s_height / 2f - rcScreen.y - rcScreen.height;
+		pixelInset.width = rcScreen.width;
+		pixelInset.height = rcScreen.height;
 		w.pixelInset = pixelInset;
-		float center_posy = height - rcScreen.y - rcScreen.height;
-		Rect pixelInset2 = w.pixelInset;
-		pixelInset2.y = center_posy;
-		w.pixelInset = pixelInset2;
-		float width2 = rcScreen.width;
-		Rect pixelInset3 = w.pixelInset;
-		pixelInset3.width = width2;
-		w.pixelInset = pixelInset3;
-		float height2 = rcScreen.height;
-		Rect pixelInset4 = w.pixelInset;
-		pixelInset4.height = height2;
-		w.pixelInset = pixelInset4;
 	}
 
 	public static void SetTextPosition(GUIText t, Vector2 pos)
@@ -686,13 +674,9 @@ public class Global : MonoBehaviour
 		{
 			return;
 		}
-		float center_posx = 0f + pos.x / s_width;
 		Vector3 position = t.transform.position;
-		position.x = center_posx;
-		t.transform.position = position;
-		float center_posy = 1f - pos.y / s_height;
-		position = t.transform.position;
-		position.y = center_posy;
+		position.x = 0f + pos.x / s_width;
+		position.y = 1f - pos.y / s_height;
 		t.transform.position = position;
 	}
 
@@ -786,12 +770,10 @@ public class Global : MonoBehaviour
 
 	public static void DrawTexture(Texture2D t, Rect r, float angle)
 	{
-		Rect position = r;
 		Vector2 pivotPoint = new Vector2(r.left + r.width / 2f, r.top + r.height / 2f);
-		Texture2D image = t;
 		Matrix4x4 matrix = GUI.matrix;
 		GUIUtility.RotateAroundPivot(angle, pivotPoint);
-		GUI.DrawTexture(position, image);
+		GUI.DrawTexture(r, t);
 		GUI.matrix = matrix;
 	}
 
@@ -822,8 +804,7 @@ public class Global : MonoBehaviour
 
 	public static void EnableParticle(GameObject p, bool e)
 	{
-		ParticleSystem particleSystem = p.particleSystem;
-		particleSystem.enableEmission = e;
+		p.particleSystem.enableEmission = e;
 	}
 
 	public static float posx(float p)
@@ -895,17 +876,14 @@ public class Global : MonoBehaviour
 		float num = 0f;
 		if (once_paused)
 		{
-			float num2 = Time.realtimeSinceStartup;
-			num = num2 - paused_time;
+			num = Time.realtimeSinceStartup - paused_time;
 		}
 		else
 		{
 			Debug.Log(RuntimeServices.op_Addition("MYLOG : g_paused_time = ", g_paused_time.ToString()));
 			if (g_paused_time != DateTime.MinValue)
 			{
-				DateTime now = DateTime.Now;
-				TimeSpan timeSpan = now.Subtract(g_paused_time);
-				float totalSeconds = (float)timeSpan.TotalSeconds;
+				float totalSeconds = (float)DateTime.Now.Subtract(g_paused_time).TotalSeconds;
 				Debug.Log(RuntimeServices.op_Addition("MYLOG : total_sec = ", totalSeconds));
 				num = totalSeconds;
 			}
@@ -936,12 +914,10 @@ public class Global : MonoBehaviour
 	{
 		Debug.Log("++++ Saving global player prefs+++++");
 		MyPlayerPrefs.SetBool("mute", g_mute);
-		DateTime now = DateTime.Now;
-		g_paused_time = now;
+		g_paused_time = DateTime.Now;
 		MyPlayerPrefs.SetString("paused_time", g_paused_time.ToBinary().ToString());
 		MyPlayerPrefs.SetBool("disable_notification", g_disable_notification);
 		MyPlayerPrefs.SetInt("coin_count", g_arr_coins.length);
-		string text2 = null;
 		for (int i = 0; i < g_arr_coins.length; i++)
 		{
 			object obj = g_arr_coins[i];
@@ -956,26 +932,16 @@ public class Global : MonoBehaviour
 			}
 			CoinAction coinAction = (CoinAction)gameObject.GetComponent(typeof(CoinAction));
 			string text3 = RuntimeServices.op_Addition("coin", i.ToString());
-			text2 = RuntimeServices.op_Addition(text3, "_cointype");
-			MyPlayerPrefs.SetInt(text2, (int)coinAction.coin_type);
-			text2 = RuntimeServices.op_Addition(text3, "_prizetype");
-			MyPlayerPrefs.SetInt(text2, (int)coinAction.prize_type);
-			text2 = RuntimeServices.op_Addition(text3, "_prizesubtype");
-			MyPlayerPrefs.SetInt(text2, (int)coinAction.prize_subtype);
-			text2 = RuntimeServices.op_Addition(text3, "_posx");
-			MyPlayerPrefs.SetFloat(text2, gameObject.transform.position.x);
-			text2 = RuntimeServices.op_Addition(text3, "_posy");
-			MyPlayerPrefs.SetFloat(text2, gameObject.transform.position.y);
-			text2 = RuntimeServices.op_Addition(text3, "_posz");
-			MyPlayerPrefs.SetFloat(text2, gameObject.transform.position.z);
-			text2 = RuntimeServices.op_Addition(text3, "_rotx");
-			MyPlayerPrefs.SetFloat(text2, gameObject.transform.localRotation.x);
-			text2 = RuntimeServices.op_Addition(text3, "_roty");
-			MyPlayerPrefs.SetFloat(text2, gameObject.transform.localRotation.y);
-			text2 = RuntimeServices.op_Addition(text3, "_rotz");
-			MyPlayerPrefs.SetFloat(text2, gameObject.transform.localRotation.z);
-			text2 = RuntimeServices.op_Addition(text3, "_rotw");
-			MyPlayerPrefs.SetFloat(text2, gameObject.transform.localRotation.w);
+			MyPlayerPrefs.SetInt(RuntimeServices.op_Addition(text3, "_cointype"), (int)coinAction.coin_type);
+			MyPlayerPrefs.SetInt(RuntimeServices.op_Addition(text3, "_prizetype"), (int)coinAction.prize_type);
+			MyPlayerPrefs.SetInt(RuntimeServices.op_Addition(text3, "_prizesubtype"), (int)coinAction.prize_subtype);
+			MyPlayerPrefs.SetFloat(RuntimeServices.op_Addition(text3, "_posx"), gameObject.transform.position.x);
+			MyPlayerPrefs.SetFloat(RuntimeServices.op_Addition(text3, "_posy"), gameObject.transform.position.y);
+			MyPlayerPrefs.SetFloat(RuntimeServices.op_Addition(text3, "_posz"), gameObject.transform.position.z);
+			MyPlayerPrefs.SetFloat(RuntimeServices.op_Addition(text3, "_rotx"), gameObject.transform.localRotation.x);
+			MyPlayerPrefs.SetFloat(RuntimeServices.op_Addition(text3, "_roty"), gameObject.transform.localRotation.y);
+			MyPlayerPrefs.SetFloat(RuntimeServices.op_Addition(text3, "_rotz"), gameObject.transform.localRotation.z);
+			MyPlayerPrefs.SetFloat(RuntimeServices.op_Addition(text3, "_rotw"), gameObject.transform.localRotation.w);
 		}
 		MyPlayerPrefs.SetInt("topjoyCoins", g_tapjoy_coins);
 	}
@@ -987,8 +953,7 @@ public class Global : MonoBehaviour
 		string @string = MyPlayerPrefs.GetString("paused_time", string.Empty);
 		if (@string.Length > 0)
 		{
-			long dateData = Convert.ToInt64(@string);
-			g_paused_time = DateTime.FromBinary(dateData);
+			g_paused_time = DateTime.FromBinary(Convert.ToInt64(@string));
 		}
 		g_disable_notification = MyPlayerPrefs.GetBool("disable_notification");
 		int @int = MyPlayerPrefs.GetInt("coin_count");
@@ -1007,27 +972,16 @@ public class Global : MonoBehaviour
 		for (num = 0; num < @int; num++)
 		{
 			string text = RuntimeServices.op_Addition("coin", num.ToString());
-			string text2 = null;
-			text2 = RuntimeServices.op_Addition(text, "_cointype");
-			type = (CoinType)MyPlayerPrefs.GetInt(text2, 0);
-			text2 = RuntimeServices.op_Addition(text, "_prizetype");
-			type2 = (PrizeType)MyPlayerPrefs.GetInt(text2, 0);
-			text2 = RuntimeServices.op_Addition(text, "_prizesubtype");
-			sub_type = (PrizeSubType)MyPlayerPrefs.GetInt(text2, 0);
-			text2 = RuntimeServices.op_Addition(text, "_posx");
-			pos.x = MyPlayerPrefs.GetFloat(text2);
-			text2 = RuntimeServices.op_Addition(text, "_posy");
-			pos.y = MyPlayerPrefs.GetFloat(text2);
-			text2 = RuntimeServices.op_Addition(text, "_posz");
-			pos.z = MyPlayerPrefs.GetFloat(text2);
-			text2 = RuntimeServices.op_Addition(text, "_rotx");
-			rot.x = MyPlayerPrefs.GetFloat(text2);
-			text2 = RuntimeServices.op_Addition(text, "_roty");
-			rot.y = MyPlayerPrefs.GetFloat(text2);
-			text2 = RuntimeServices.op_Addition(text, "_rotz");
-			rot.z = MyPlayerPrefs.GetFloat(text2);
-			text2 = RuntimeServices.op_Addition(text, "_rotw");
-			rot.w = MyPlayerPrefs.GetFloat(text2);
+			type = (CoinType)MyPlayerPrefs.GetInt(RuntimeServices.op_Addition(text, "_cointype"), 0);
+			type2 = (PrizeType)MyPlayerPrefs.GetInt(RuntimeServices.op_Addition(text, "_prizetype"), 0);
+			sub_type = (PrizeSubType)MyPlayerPrefs.GetInt(RuntimeServices.op_Addition(text, "_prizesubtype"), 0);
+			pos.x = MyPlayerPrefs.GetFloat(RuntimeServices.op_Addition(text, "_posx"));
+			pos.y = MyPlayerPrefs.GetFloat(RuntimeServices.op_Addition(text, "_posy"));
+			pos.z = MyPlayerPrefs.GetFloat(RuntimeServices.op_Addition(text, "_posz"));
+			rot.x = MyPlayerPrefs.GetFloat(RuntimeServices.op_Addition(text, "_rotx"));
+			rot.y = MyPlayerPrefs.GetFloat(RuntimeServices.op_Addition(text, "_roty"));
+			rot.z = MyPlayerPrefs.GetFloat(RuntimeServices.op_Addition(text, "_rotz"));
+			rot.w = MyPlayerPrefs.GetFloat(RuntimeServices.op_Addition(text, "_rotw"));
 			gameObject = g_scr_bonus_manager.createCoin(type, type2, sub_type, pos, rot);
 			if (!(gameObject == null))
 			{
@@ -1679,13 +1633,12 @@ public class Global : MonoBehaviour
 
 	public virtual void refreshCoinshopParticleState()
 	{
-		GameObject gameObject = g_coinshop_particle;
 		bool enabled = coinshop_particle_enabled;
 		if (enabled)
 		{
 			enabled = g_camera_menu.enabled;
 		}
-		EnableParticle(gameObject, enabled);
+		EnableParticle(g_coinshop_particle, enabled);
 	}
 
 	public virtual void PlayGlobalAudio(SoundType a)

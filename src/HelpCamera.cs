@@ -176,8 +176,7 @@ public class HelpCamera : MonoBehaviour {
 
 				// With a valid session the post goes out at once; otherwise it waits for the login
 				// events subscribed below.
-				bool loggedInSuccess = false;
-				loggedInSuccess = FacebookAndroid.isSessionValid();
+				bool loggedInSuccess = FacebookAndroid.isSessionValid();
 				
 				if ( loggedInSuccess )
 				{

@@ -148,7 +148,6 @@ public class PrizeCollectEffect : MonoBehaviour
                 }
                 return;
             }
-            float width_old = rc.width;
             // Width grows by half of texture_width per second, so growth from zero takes about two
             // seconds; height grows in the texture's aspect ratio. Example: width 541 gives about
             // 270.5 per second, and height rises by 152/541 of that.

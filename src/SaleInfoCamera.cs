@@ -33,15 +33,10 @@ public class SaleInfoCamera : MonoBehaviour
     
     public virtual void OnEnable() {
         Debug.Log("MYLOG : SaleInfo OnEnable");
-        Texture2D tex_new = null;
-        tex_new = ((Texture2D)(Resources.Load("saleinfo/bg_mask")));
-        texture_bg.texture = tex_new;
-        tex_new = ((Texture2D)(Resources.Load("saleinfo/Bg_sale")));
-        texture_sale_bg.texture = tex_new;
-        tex_new = ((Texture2D)(Resources.Load("saleinfo/Bt_exit")));
-        texture_close.texture = tex_new;
-        tex_new = ((Texture2D)(Resources.Load("saleinfo/Bt_getcoins")));
-        texture_getcoins.texture = tex_new;
+        texture_bg.texture = ((Texture2D)(Resources.Load("saleinfo/bg_mask")));
+        texture_sale_bg.texture = ((Texture2D)(Resources.Load("saleinfo/Bg_sale")));
+        texture_close.texture = ((Texture2D)(Resources.Load("saleinfo/Bt_exit")));
+        texture_getcoins.texture = ((Texture2D)(Resources.Load("saleinfo/Bt_getcoins")));
         Global.SetTextureRect(this.texture_bg, new Rect(0, 0, Global.s_width, Global.s_height));
         // Layout is based on posx only, so vertical positions scale with width as well. The
         // buttons are placed relative to the panel rect.

@@ -48,7 +48,7 @@ public class SpinWheel : MonoBehaviour {
 		if(this.g_global != null)
 			this.g_scr_global = this.g_global.GetComponent(typeof(Global)) as Global;
 		
-		var sss = Global.IsIphone5();	// to get s_height, s_width
+		Global.IsIphone5();	// to get s_height, s_width
 
 		this.text_result.fontSize = (int)Global.posx(60);
         this.text_result.material.color = new Color(0.9f, 0, 0, 1);
@@ -82,7 +82,7 @@ public class SpinWheel : MonoBehaviour {
 		Global.SetTextureRect(this.texture_bg, new Rect(0, 0, Global.s_width, Global.s_height));
 		Global.SetTextureRect(this.texture_bg_bar, new Rect(0, 0, Global.s_width, Global.posx(54)));
 
-		var sss = Global.IsIphone5();	// to get s_height, s_width
+		Global.IsIphone5();	// to get s_height, s_width
 		var offset = Global.posx(60);
 		if(Global.IsIpad())
 			offset = Global.posx(10);
