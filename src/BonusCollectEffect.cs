@@ -41,11 +41,11 @@ public class BonusCollectEffect : MonoBehaviour
 
 	public virtual void Awake()
 	{
-		Transform transform = base.transform.Find("MainTexture");
-		if (transform != null)
+		Transform t = transform.Find("MainTexture");
+		if (t != null)
 		{
-			GameObject gameObject = transform.gameObject;
-			main_texture = gameObject.guiTexture;
+			GameObject o = t.gameObject;
+			main_texture = o.guiTexture;
 			Global.SetTextureRect(main_texture, new Rect(Global.posx(5f), Global.s_height, Global.posx(398f), Global.posx(256f)));
 		}
 		coin_count = 1;

@@ -336,10 +336,10 @@ public class BonusManager : MonoBehaviour
 	/// </summary>
 	public virtual void createBonusItem(Vector3 pos, Quaternion rot, CoinType type)
 	{
-		GameObject gameObject = createCoin(type, PrizeType.Prize1, PrizeSubType.PrizeSub_1, pos, rot);
-		CoinAction coinAction = (CoinAction)gameObject.GetComponent(typeof(CoinAction));
+		GameObject coin = createCoin(type, PrizeType.Prize1, PrizeSubType.PrizeSub_1, pos, rot);
+		CoinAction coinAction = (CoinAction)coin.GetComponent(typeof(CoinAction));
 		coinAction.startScaling();
-		g_scr_global.addCoin(gameObject);
+		g_scr_global.addCoin(coin);
 	}
 
 	public virtual void OnGlobalParameterChanged() { }

@@ -873,10 +873,10 @@ public class Global : MonoBehaviour
 		{
 			return;
 		}
-		float num = 0f;
+		float diff = 0f;
 		if (once_paused)
 		{
-			num = Time.realtimeSinceStartup - paused_time;
+			diff = Time.realtimeSinceStartup - paused_time;
 		}
 		else
 		{
@@ -885,18 +885,18 @@ public class Global : MonoBehaviour
 			{
 				float totalSeconds = (float)DateTime.Now.Subtract(g_paused_time).TotalSeconds;
 				Debug.Log(RuntimeServices.op_Addition("MYLOG : total_sec = ", totalSeconds));
-				num = totalSeconds;
+				diff = totalSeconds;
 			}
 		}
-		Debug.Log(RuntimeServices.op_Addition("MYLOG : diff = ", num));
-		if (num > 0f)
+		Debug.Log(RuntimeServices.op_Addition("MYLOG : diff = ", diff));
+		if (diff > 0f)
 		{
-			Debug.Log(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition("MYLOG : current diff = ", num.ToString()), "   Global.param_regeneration_max_counter_offline = "), param_regeneration_max_counter_offline.ToString()));
-			if (g_scr_score_manager.available_coin_count < param_coin_regeneration_limit && num > param_regeneration_max_counter_offline)
+			Debug.Log(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition("MYLOG : current diff = ", diff.ToString()), "   Global.param_regeneration_max_counter_offline = "), param_regeneration_max_counter_offline.ToString()));
+			if (g_scr_score_manager.available_coin_count < param_coin_regeneration_limit && diff > param_regeneration_max_counter_offline)
 			{
-				int num3 = (int)(num / param_regeneration_max_counter_offline);
-				num3 = g_scr_score_manager.IncreaseAvailableCoinCount(num3, false);
-				g_scr_welcomecamera.increased_count = num3;
+				int increased_count = (int)(diff / param_regeneration_max_counter_offline);
+				increased_count = g_scr_score_manager.IncreaseAvailableCoinCount(increased_count, false);
+				g_scr_welcomecamera.increased_count = increased_count;
 				g_scr_welcomecamera.refreshTexts();
 				setGameMode(GameMode.Welcome);
 			}
@@ -925,23 +925,23 @@ public class Global : MonoBehaviour
 			{
 				obj = RuntimeServices.Coerce(obj, typeof(GameObject));
 			}
-			GameObject gameObject = (GameObject)obj;
-			if (gameObject == null)
+			GameObject coin = (GameObject)obj;
+			if (coin == null)
 			{
 				continue;
 			}
-			CoinAction coinAction = (CoinAction)gameObject.GetComponent(typeof(CoinAction));
-			string text3 = RuntimeServices.op_Addition("coin", i.ToString());
-			MyPlayerPrefs.SetInt(RuntimeServices.op_Addition(text3, "_cointype"), (int)coinAction.coin_type);
-			MyPlayerPrefs.SetInt(RuntimeServices.op_Addition(text3, "_prizetype"), (int)coinAction.prize_type);
-			MyPlayerPrefs.SetInt(RuntimeServices.op_Addition(text3, "_prizesubtype"), (int)coinAction.prize_subtype);
-			MyPlayerPrefs.SetFloat(RuntimeServices.op_Addition(text3, "_posx"), gameObject.transform.position.x);
-			MyPlayerPrefs.SetFloat(RuntimeServices.op_Addition(text3, "_posy"), gameObject.transform.position.y);
-			MyPlayerPrefs.SetFloat(RuntimeServices.op_Addition(text3, "_posz"), gameObject.transform.position.z);
-			MyPlayerPrefs.SetFloat(RuntimeServices.op_Addition(text3, "_rotx"), gameObject.transform.localRotation.x);
-			MyPlayerPrefs.SetFloat(RuntimeServices.op_Addition(text3, "_roty"), gameObject.transform.localRotation.y);
-			MyPlayerPrefs.SetFloat(RuntimeServices.op_Addition(text3, "_rotz"), gameObject.transform.localRotation.z);
-			MyPlayerPrefs.SetFloat(RuntimeServices.op_Addition(text3, "_rotw"), gameObject.transform.localRotation.w);
+			CoinAction coinAction = (CoinAction)coin.GetComponent(typeof(CoinAction));
+			string key_prefix = RuntimeServices.op_Addition("coin", i.ToString());
+			MyPlayerPrefs.SetInt(RuntimeServices.op_Addition(key_prefix, "_cointype"), (int)coinAction.coin_type);
+			MyPlayerPrefs.SetInt(RuntimeServices.op_Addition(key_prefix, "_prizetype"), (int)coinAction.prize_type);
+			MyPlayerPrefs.SetInt(RuntimeServices.op_Addition(key_prefix, "_prizesubtype"), (int)coinAction.prize_subtype);
+			MyPlayerPrefs.SetFloat(RuntimeServices.op_Addition(key_prefix, "_posx"), coin.transform.position.x);
+			MyPlayerPrefs.SetFloat(RuntimeServices.op_Addition(key_prefix, "_posy"), coin.transform.position.y);
+			MyPlayerPrefs.SetFloat(RuntimeServices.op_Addition(key_prefix, "_posz"), coin.transform.position.z);
+			MyPlayerPrefs.SetFloat(RuntimeServices.op_Addition(key_prefix, "_rotx"), coin.transform.localRotation.x);
+			MyPlayerPrefs.SetFloat(RuntimeServices.op_Addition(key_prefix, "_roty"), coin.transform.localRotation.y);
+			MyPlayerPrefs.SetFloat(RuntimeServices.op_Addition(key_prefix, "_rotz"), coin.transform.localRotation.z);
+			MyPlayerPrefs.SetFloat(RuntimeServices.op_Addition(key_prefix, "_rotw"), coin.transform.localRotation.w);
 		}
 		MyPlayerPrefs.SetInt("topjoyCoins", g_tapjoy_coins);
 	}
@@ -950,45 +950,45 @@ public class Global : MonoBehaviour
 	{
 		Debug.Log("+++++Loading global player prefs++++");
 		g_mute = MyPlayerPrefs.GetBool("mute");
-		string @string = MyPlayerPrefs.GetString("paused_time", string.Empty);
-		if (@string.Length > 0)
+		string saved_paused_time = MyPlayerPrefs.GetString("paused_time", string.Empty);
+		if (saved_paused_time.Length > 0)
 		{
-			g_paused_time = DateTime.FromBinary(Convert.ToInt64(@string));
+			g_paused_time = DateTime.FromBinary(Convert.ToInt64(saved_paused_time));
 		}
 		g_disable_notification = MyPlayerPrefs.GetBool("disable_notification");
-		int @int = MyPlayerPrefs.GetInt("coin_count");
-		if (@int == 0)
+		int coin_count = MyPlayerPrefs.GetInt("coin_count");
+		if (coin_count == 0)
 		{
 			Debug.Log("Coin count is not saved.");
 			return;
 		}
-		int num = 0;
+		int i = 0;
 		Vector3 pos = Vector3.zero;
 		Quaternion rot = Quaternion.identity;
-		CoinType type = default(CoinType);
-		PrizeType type2 = default(PrizeType);
+		CoinType coin_type = default(CoinType);
+		PrizeType prize_type = default(PrizeType);
 		PrizeSubType sub_type = default(PrizeSubType);
-		GameObject gameObject = null;
-		for (num = 0; num < @int; num++)
+		GameObject coin = null;
+		for (i = 0; i < coin_count; i++)
 		{
-			string text = RuntimeServices.op_Addition("coin", num.ToString());
-			type = (CoinType)MyPlayerPrefs.GetInt(RuntimeServices.op_Addition(text, "_cointype"), 0);
-			type2 = (PrizeType)MyPlayerPrefs.GetInt(RuntimeServices.op_Addition(text, "_prizetype"), 0);
-			sub_type = (PrizeSubType)MyPlayerPrefs.GetInt(RuntimeServices.op_Addition(text, "_prizesubtype"), 0);
-			pos.x = MyPlayerPrefs.GetFloat(RuntimeServices.op_Addition(text, "_posx"));
-			pos.y = MyPlayerPrefs.GetFloat(RuntimeServices.op_Addition(text, "_posy"));
-			pos.z = MyPlayerPrefs.GetFloat(RuntimeServices.op_Addition(text, "_posz"));
-			rot.x = MyPlayerPrefs.GetFloat(RuntimeServices.op_Addition(text, "_rotx"));
-			rot.y = MyPlayerPrefs.GetFloat(RuntimeServices.op_Addition(text, "_roty"));
-			rot.z = MyPlayerPrefs.GetFloat(RuntimeServices.op_Addition(text, "_rotz"));
-			rot.w = MyPlayerPrefs.GetFloat(RuntimeServices.op_Addition(text, "_rotw"));
-			gameObject = g_scr_bonus_manager.createCoin(type, type2, sub_type, pos, rot);
-			if (!(gameObject == null))
+			string key_prefix = RuntimeServices.op_Addition("coin", i.ToString());
+			coin_type = (CoinType)MyPlayerPrefs.GetInt(RuntimeServices.op_Addition(key_prefix, "_cointype"), 0);
+			prize_type = (PrizeType)MyPlayerPrefs.GetInt(RuntimeServices.op_Addition(key_prefix, "_prizetype"), 0);
+			sub_type = (PrizeSubType)MyPlayerPrefs.GetInt(RuntimeServices.op_Addition(key_prefix, "_prizesubtype"), 0);
+			pos.x = MyPlayerPrefs.GetFloat(RuntimeServices.op_Addition(key_prefix, "_posx"));
+			pos.y = MyPlayerPrefs.GetFloat(RuntimeServices.op_Addition(key_prefix, "_posy"));
+			pos.z = MyPlayerPrefs.GetFloat(RuntimeServices.op_Addition(key_prefix, "_posz"));
+			rot.x = MyPlayerPrefs.GetFloat(RuntimeServices.op_Addition(key_prefix, "_rotx"));
+			rot.y = MyPlayerPrefs.GetFloat(RuntimeServices.op_Addition(key_prefix, "_roty"));
+			rot.z = MyPlayerPrefs.GetFloat(RuntimeServices.op_Addition(key_prefix, "_rotz"));
+			rot.w = MyPlayerPrefs.GetFloat(RuntimeServices.op_Addition(key_prefix, "_rotw"));
+			coin = g_scr_bonus_manager.createCoin(coin_type, prize_type, sub_type, pos, rot);
+			if (!(coin == null))
 			{
-				gameObject.SendMessage("enableParticle", false, SendMessageOptions.DontRequireReceiver);
-				gameObject.SendMessage("enableSound", false, SendMessageOptions.DontRequireReceiver);
-				gameObject.SendMessage("enableGiantProcessed", true, SendMessageOptions.DontRequireReceiver);
-				addCoin(gameObject);
+				coin.SendMessage("enableParticle", false, SendMessageOptions.DontRequireReceiver);
+				coin.SendMessage("enableSound", false, SendMessageOptions.DontRequireReceiver);
+				coin.SendMessage("enableGiantProcessed", true, SendMessageOptions.DontRequireReceiver);
+				addCoin(coin);
 			}
 		}
 		g_tapjoy_coins = MyPlayerPrefs.GetInt("topjoyCoins");
@@ -996,53 +996,53 @@ public class Global : MonoBehaviour
 
 	public virtual void refreshParametersForPrize(bool notify_to_managers)
 	{
-		int num = 0;
-		int num2 = 0;
-		int num3 = default(int);
+		int type = 0;
+		int success_count = 0;
+		int limit_base = default(int);
 		Debug.Log(RuntimeServices.op_Addition("MYLOG : refreshParametersForPrize : ", notify_to_managers));
-		for (num = 0; num < 10; num++)
+		for (type = 0; type < 10; type++)
 		{
-			num2 = g_scr_prize_manager.getSuccessPrizeCount(num);
-			switch (num)
+			success_count = g_scr_prize_manager.getSuccessPrizeCount(type);
+			switch (type)
 			{
 			case 0:
-				param_regeneration_max_counter = 30 - num2 * 2;
+				param_regeneration_max_counter = 30 - success_count * 2;
 				break;
 			case 1:
-				param_newcoin_to_silver_rate = 0.1f * num2;
+				param_newcoin_to_silver_rate = 0.1f * success_count;
 				break;
 			case 2:
-				param_giant_to_prize_rate = 0.1f * num2;
+				param_giant_to_prize_rate = 0.1f * success_count;
 				break;
 			case 3:
-				param_special_coins_prize_to_xp_rate = 0.1f * num2;
+				param_special_coins_prize_to_xp_rate = 0.1f * success_count;
 				break;
 			case 4:
-				param_coin_shower_count = 6 + num2 / 2;
+				param_coin_shower_count = 6 + success_count / 2;
 				if (param_coin_shower_count > 10)
 				{
 					param_coin_shower_count = 10;
 				}
 				break;
 			case 5:
-				param_giant_to_more_coins_count = num2;
+				param_giant_to_more_coins_count = success_count;
 				break;
 			case 6:
-				param_coinwall_stay_time = 13 + num2 * 1;
+				param_coinwall_stay_time = 13 + success_count * 1;
 				break;
 			case 7:
-				param_special_to_extra_coins_rate = num2 * 0.1f;
+				param_special_to_extra_coins_rate = success_count * 0.1f;
 				break;
 			case 8:
-				param_special_prize_appear_rate = num2 * 0.1f;
+				param_special_prize_appear_rate = success_count * 0.1f;
 				break;
 			case 9:
-				num3 = 40;
+				limit_base = 40;
 				if (IsPaidVersion())
 				{
-					num3 = 100;
+					limit_base = 100;
 				}
-				param_coin_regeneration_limit = num3 + num2;
+				param_coin_regeneration_limit = limit_base + success_count;
 				break;
 			}
 		}
@@ -1222,40 +1222,40 @@ public class Global : MonoBehaviour
 
 	public virtual void Start()
 	{
-		Transform transform = null;
+		Transform camera_transform = null;
 		if (IsIphone())
 		{
-			transform = transform_iphone_camera;
+			camera_transform = transform_iphone_camera;
 		}
 		else if (IsIpad())
 		{
-			transform = transform_ipad_camera;
+			camera_transform = transform_ipad_camera;
 		}
 		else if (IsAndroid())
 		{
-			transform = transform_android_camera;
+			camera_transform = transform_android_camera;
 		}
 		else
 		{
-			transform = transform_ipad_camera;
+			camera_transform = transform_ipad_camera;
 		}
-		g_camera_main.gameObject.transform.position = transform.position;
-		g_camera_main.gameObject.transform.rotation = transform.rotation;
+		g_camera_main.gameObject.transform.position = camera_transform.position;
+		g_camera_main.gameObject.transform.rotation = camera_transform.rotation;
 		Debug.Log("MYLOG : Facebook start");
 		FacebookAndroid.init();
 		Debug.Log("MYLOG : Chartboost binding start");
-		object staticValByPlatform = GetStaticValByPlatform(GetType(), "chartboost_appid_");
-		if (!(staticValByPlatform is string))
+		object chartboost_appid = GetStaticValByPlatform(GetType(), "chartboost_appid_");
+		if (!(chartboost_appid is string))
 		{
-			staticValByPlatform = RuntimeServices.Coerce(staticValByPlatform, typeof(string));
+			chartboost_appid = RuntimeServices.Coerce(chartboost_appid, typeof(string));
 		}
-		string chartBoostId = (string)staticValByPlatform;
-		object staticValByPlatform2 = GetStaticValByPlatform(GetType(), "chartboost_signature_");
-		if (!(staticValByPlatform2 is string))
+		string chartBoostId = (string)chartboost_appid;
+		object chartboost_signature = GetStaticValByPlatform(GetType(), "chartboost_signature_");
+		if (!(chartboost_signature is string))
 		{
-			staticValByPlatform2 = RuntimeServices.Coerce(staticValByPlatform2, typeof(string));
+			chartboost_signature = RuntimeServices.Coerce(chartboost_signature, typeof(string));
 		}
-		ChartBoostAndroid.init(chartBoostId, (string)staticValByPlatform2);
+		ChartBoostAndroid.init(chartBoostId, (string)chartboost_signature);
 		if (IsFreeVersion())
 		{
 			for (int i = 0; i < chartboost_names.Length; i++)
@@ -1267,20 +1267,20 @@ public class Global : MonoBehaviour
 		if (IsFreeVersion())
 		{
 			Debug.Log("MYLOG : Mopub start");
-			object staticValByPlatform3 = GetStaticValByPlatform(GetType(), "mopub_appid_");
-			if (!(staticValByPlatform3 is string))
+			object mopub_appid = GetStaticValByPlatform(GetType(), "mopub_appid_");
+			if (!(mopub_appid is string))
 			{
-				staticValByPlatform3 = RuntimeServices.Coerce(staticValByPlatform3, typeof(string));
+				mopub_appid = RuntimeServices.Coerce(mopub_appid, typeof(string));
 			}
-			MoPubAndroid.createBanner((string)staticValByPlatform3, MoPubAdPlacement.BottomCenter);
+			MoPubAndroid.createBanner((string)mopub_appid, MoPubAdPlacement.BottomCenter);
 		}
 		Debug.Log("MYLOG : Flurry start");
-		object staticValByPlatform4 = GetStaticValByPlatform(GetType(), "flurry_appkey_");
-		if (!(staticValByPlatform4 is string))
+		object flurry_appkey = GetStaticValByPlatform(GetType(), "flurry_appkey_");
+		if (!(flurry_appkey is string))
 		{
-			staticValByPlatform4 = RuntimeServices.Coerce(staticValByPlatform4, typeof(string));
+			flurry_appkey = RuntimeServices.Coerce(flurry_appkey, typeof(string));
 		}
-		FlurryAndroid.onStartSession((string)staticValByPlatform4, true, true);
+		FlurryAndroid.onStartSession((string)flurry_appkey, true, true);
 		if (IsAmazonOS())
 		{
 			GameCircle.init(false, true, false, false);
@@ -1369,7 +1369,7 @@ public class Global : MonoBehaviour
 		{
 			return;
 		}
-		GameObject gameObject = null;
+		GameObject coin = null;
 		IEnumerator enumerator = UnityRuntimeServices.GetEnumerator(g_arr_coins);
 		while (enumerator.MoveNext())
 		{
@@ -1378,68 +1378,68 @@ public class Global : MonoBehaviour
 			{
 				obj = RuntimeServices.Coerce(obj, typeof(GameObject));
 			}
-			gameObject = (GameObject)obj;
+			coin = (GameObject)obj;
 			if (vibrate_count == 20)
 			{
-				gameObject.rigidbody.AddForce(Vector3.back * 8f, ForceMode.Acceleration);
-				UnityRuntimeServices.Update(enumerator, gameObject);
+				coin.rigidbody.AddForce(Vector3.back * 8f, ForceMode.Acceleration);
+				UnityRuntimeServices.Update(enumerator, coin);
 			}
 			else
 			{
-				gameObject.rigidbody.AddForce(Vector3.back * 6f, ForceMode.Acceleration);
-				UnityRuntimeServices.Update(enumerator, gameObject);
+				coin.rigidbody.AddForce(Vector3.back * 6f, ForceMode.Acceleration);
+				UnityRuntimeServices.Update(enumerator, coin);
 			}
 		}
 	}
 
 	public virtual void createFirstLayoutCoins()
 	{
-		int num = 0;
-		int num2 = 0;
-		Vector3 zero = Vector3.zero;
-		num = 0;
-		while (num < 2)
+		int row = 0;
+		int column = 0;
+		Vector3 pos = Vector3.zero;
+		row = 0;
+		while (row < 2)
 		{
-			num2 = 0;
-			while (num2 < 4)
+			column = 0;
+			while (column < 4)
 			{
-				zero.x = firstline_position.position.x + coin_size.x * num2;
-				zero.y = firstline_position.position.y;
-				zero.z = firstline_position.position.z - coin_size.y * num;
-				GameObject gameObject = g_scr_bonus_manager.createCoin(CoinType.Normal, PrizeType.Prize1, PrizeSubType.PrizeSub_1, zero, new Quaternion(0.7f, 0f, 0f, -0.7f));
-				gameObject.SendMessage("enableSound", false, SendMessageOptions.DontRequireReceiver);
-				addCoin(gameObject);
-				num2++;
+				pos.x = firstline_position.position.x + coin_size.x * column;
+				pos.y = firstline_position.position.y;
+				pos.z = firstline_position.position.z - coin_size.y * row;
+				GameObject coin = g_scr_bonus_manager.createCoin(CoinType.Normal, PrizeType.Prize1, PrizeSubType.PrizeSub_1, pos, new Quaternion(0.7f, 0f, 0f, -0.7f));
+				coin.SendMessage("enableSound", false, SendMessageOptions.DontRequireReceiver);
+				addCoin(coin);
+				column++;
 			}
-			num++;
+			row++;
 		}
-		num = 0;
-		while (num < 4)
+		row = 0;
+		while (row < 4)
 		{
-			num2 = 0;
-			while (num2 < 7)
+			column = 0;
+			while (column < 7)
 			{
-				zero.x = secondline_position.position.x + coin_size.x * num2;
-				zero.y = secondline_position.position.y;
-				zero.z = secondline_position.position.z - coin_size.y * num;
-				GameObject gameObject2 = g_scr_bonus_manager.createCoin(CoinType.Normal, PrizeType.Prize1, PrizeSubType.PrizeSub_1, zero, new Quaternion(0.7f, 0f, 0f, -0.7f));
-				gameObject2.SendMessage("enableSound", false, SendMessageOptions.DontRequireReceiver);
-				addCoin(gameObject2);
-				num2++;
+				pos.x = secondline_position.position.x + coin_size.x * column;
+				pos.y = secondline_position.position.y;
+				pos.z = secondline_position.position.z - coin_size.y * row;
+				GameObject coin = g_scr_bonus_manager.createCoin(CoinType.Normal, PrizeType.Prize1, PrizeSubType.PrizeSub_1, pos, new Quaternion(0.7f, 0f, 0f, -0.7f));
+				coin.SendMessage("enableSound", false, SendMessageOptions.DontRequireReceiver);
+				addCoin(coin);
+				column++;
 			}
-			num++;
+			row++;
 		}
-		GameObject gameObject3 = g_scr_bonus_manager.createCoin(CoinType.CoinPrize, PrizeType.Prize3, PrizeSubType.PrizeSub_3, firstprize_transform.position, firstprize_transform.rotation);
-		if (!(gameObject3 == null))
+		GameObject prize_coin = g_scr_bonus_manager.createCoin(CoinType.CoinPrize, PrizeType.Prize3, PrizeSubType.PrizeSub_3, firstprize_transform.position, firstprize_transform.rotation);
+		if (!(prize_coin == null))
 		{
-			gameObject3.SendMessage("enableSound", false, SendMessageOptions.DontRequireReceiver);
-			addCoin(gameObject3);
+			prize_coin.SendMessage("enableSound", false, SendMessageOptions.DontRequireReceiver);
+			addCoin(prize_coin);
 		}
-		GameObject gameObject4 = g_scr_bonus_manager.createCoin(CoinType.CoinShower, PrizeType.Prize1, PrizeSubType.PrizeSub_1, firstbonus_transform.position, firstbonus_transform.rotation);
-		if (!(gameObject4 == null))
+		GameObject bonus_coin = g_scr_bonus_manager.createCoin(CoinType.CoinShower, PrizeType.Prize1, PrizeSubType.PrizeSub_1, firstbonus_transform.position, firstbonus_transform.rotation);
+		if (!(bonus_coin == null))
 		{
-			gameObject4.SendMessage("enableSound", false, SendMessageOptions.DontRequireReceiver);
-			addCoin(gameObject4);
+			bonus_coin.SendMessage("enableSound", false, SendMessageOptions.DontRequireReceiver);
+			addCoin(bonus_coin);
 		}
 	}
 
@@ -1499,8 +1499,8 @@ public class Global : MonoBehaviour
 
 	public virtual void removeCoin(GameObject c_remove)
 	{
-		int num = 0;
-		GameObject gameObject = null;
+		int index = 0;
+		GameObject coin = null;
 		IEnumerator enumerator = UnityRuntimeServices.GetEnumerator(g_arr_coins);
 		while (enumerator.MoveNext())
 		{
@@ -1509,13 +1509,13 @@ public class Global : MonoBehaviour
 			{
 				obj = RuntimeServices.Coerce(obj, typeof(GameObject));
 			}
-			gameObject = (GameObject)obj;
-			if (gameObject == c_remove)
+			coin = (GameObject)obj;
+			if (coin == c_remove)
 			{
-				g_arr_coins.RemoveAt(num);
+				g_arr_coins.RemoveAt(index);
 				break;
 			}
-			num++;
+			index++;
 		}
 	}
 
@@ -1585,7 +1585,7 @@ public class Global : MonoBehaviour
 
 	public virtual int getBonusCount()
 	{
-		int num = 0;
+		int count = 0;
 		for (int i = 0; i < g_arr_coins.length; i++)
 		{
 			object obj = g_arr_coins[i];
@@ -1593,23 +1593,23 @@ public class Global : MonoBehaviour
 			{
 				obj = RuntimeServices.Coerce(obj, typeof(GameObject));
 			}
-			GameObject gameObject = (GameObject)obj;
-			if (gameObject == null)
+			GameObject coin = (GameObject)obj;
+			if (coin == null)
 			{
 				continue;
 			}
-			CoinType coin_type = ((CoinAction)gameObject.GetComponent(typeof(CoinAction))).coin_type;
+			CoinType coin_type = ((CoinAction)coin.GetComponent(typeof(CoinAction))).coin_type;
 			if (coin_type != CoinType.Normal && coin_type != CoinType.CoinPrize)
 			{
-				num++;
+				count++;
 			}
 		}
-		return num;
+		return count;
 	}
 
 	public virtual int getPrizeCount()
 	{
-		int num = 0;
+		int count = 0;
 		for (int i = 0; i < g_arr_coins.length; i++)
 		{
 			object obj = g_arr_coins[i];
@@ -1617,18 +1617,18 @@ public class Global : MonoBehaviour
 			{
 				obj = RuntimeServices.Coerce(obj, typeof(GameObject));
 			}
-			GameObject gameObject = (GameObject)obj;
-			if (gameObject == null)
+			GameObject coin = (GameObject)obj;
+			if (coin == null)
 			{
 				continue;
 			}
-			CoinType coin_type = ((CoinAction)gameObject.GetComponent(typeof(CoinAction))).coin_type;
+			CoinType coin_type = ((CoinAction)coin.GetComponent(typeof(CoinAction))).coin_type;
 			if (coin_type == CoinType.CoinPrize)
 			{
-				num++;
+				count++;
 			}
 		}
-		return num;
+		return count;
 	}
 
 	public virtual void refreshCoinshopParticleState()
@@ -1783,10 +1783,10 @@ public class Global : MonoBehaviour
 
 	public virtual void tapjoyTapPointsLoaded()
 	{
-		int num = tapjoyGetNewCoins();
-		if (num > 0)
+		int new_coins = tapjoyGetNewCoins();
+		if (new_coins > 0)
 		{
-			g_scr_score_manager.IncreaseAvailableCoinCount(num, true);
+			g_scr_score_manager.IncreaseAvailableCoinCount(new_coins, true);
 		}
 		saveToPlayerPrefs();
 	}
@@ -1798,10 +1798,10 @@ public class Global : MonoBehaviour
 
 	public virtual int tapjoyGetNewCoins()
 	{
-		int num = TapjoyPlugin.QueryTapPoints();
-		int num2 = num - g_tapjoy_coins;
-		num2 = ((num2 >= 0) ? num2 : 0);
-		g_tapjoy_coins = num;
-		return num2;
+		int tap_points = TapjoyPlugin.QueryTapPoints();
+		int new_coins = tap_points - g_tapjoy_coins;
+		new_coins = ((new_coins >= 0) ? new_coins : 0);
+		g_tapjoy_coins = tap_points;
+		return new_coins;
 	}
 }

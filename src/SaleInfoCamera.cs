@@ -89,10 +89,10 @@ public class SaleInfoCamera : MonoBehaviour
         }
         else {
             if((Input.touches.Length > 0)) {
-                Touch ct = Input.touches[0];
-                TouchPhase phase = ct.phase;
+                Touch touch = Input.touches[0];
+                TouchPhase phase = touch.phase;
                 if((phase == TouchPhase.Began)) {
-                    this.processMousePoint(ct.position);
+                    this.processMousePoint(touch.position);
                 }
                 else if(((phase == TouchPhase.Ended) || (phase == TouchPhase.Canceled))) {
                     return;

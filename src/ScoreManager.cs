@@ -422,15 +422,15 @@ public class ScoreManager : MonoBehaviour
     /// resets it to zero.
     /// </summary>
     public virtual void decreaseShakeProgress() {
-        int ct100 = ((int)(this.current_shake_progress));
-        int ct1str = (ct100 / 100);
-        if((ct1str <= 1)) {
+        int progress = ((int)(this.current_shake_progress));
+        int hundreds = (progress / 100);
+        if((hundreds <= 1)) {
             this.current_shake_progress = 0;
         }
         else {
-            ct1str--;
-            ct1str = (100 * ct1str);
-            this.current_shake_progress = ct1str;
+            hundreds--;
+            hundreds = (100 * hundreds);
+            this.current_shake_progress = hundreds;
         }
     }
     

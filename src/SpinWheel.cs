@@ -231,15 +231,15 @@ public class SpinWheel : MonoBehaviour {
     {
 	
 		if(Input.GetMouseButtonDown(0)){
-			Vector3 mouse_pos2 = Input.mousePosition;
-			processMousePoint(mouse_pos2);
+			Vector3 mouse_pos = Input.mousePosition;
+			processMousePoint(mouse_pos);
 		}else if(Input.touches.Length > 0){
-			Touch mouse = Input.touches[0];
-			if(mouse.phase == TouchPhase.Began)
+			Touch touch = Input.touches[0];
+			if(touch.phase == TouchPhase.Began)
 			{
-				processMousePoint(mouse.position);
+				processMousePoint(touch.position);
 			}
-			else if(mouse.phase == TouchPhase.Ended || mouse.phase == TouchPhase.Canceled)
+			else if(touch.phase == TouchPhase.Ended || touch.phase == TouchPhase.Canceled)
 			{
 				
 				// When a touch ends, the result checks below are skipped for this frame and run on

@@ -48,19 +48,19 @@ public class TouchHandling : MonoBehaviour {
 		// counts.
 		Global.last_touch_time = Time.time;
 
-		Ray ray2 = new Ray();
+		Ray ray = new Ray();
 		RaycastHit hit = new RaycastHit();
 		
 		// The depth of the spawn marker is used so the tap's world x lies on the coin drop plane.
-		Vector3 scr_point2 = new Vector3(mouse_pos.x, mouse_pos.y, this.first_screen_position.z);
-		Vector3 wld_point2 = Camera.main.ScreenToWorldPoint(scr_point2);
+		Vector3 scr_point = new Vector3(mouse_pos.x, mouse_pos.y, this.first_screen_position.z);
+		Vector3 wld_point = Camera.main.ScreenToWorldPoint(scr_point);
 		
-		ray2 = Camera.main.ScreenPointToRay(mouse_pos);
+		ray = Camera.main.ScreenPointToRay(mouse_pos);
 
 		// First the tap must cross the touch object's bounds. The raycast then supplies the hit
 		// point, which may be on any collider.
-		if(this.objectForTouch.transform.collider.bounds.IntersectRay (ray2)) {
-			if(Physics.Raycast(ray2, out hit)) {				
+		if(this.objectForTouch.transform.collider.bounds.IntersectRay (ray)) {
+			if(Physics.Raycast(ray, out hit)) {				
 
 				ScoreManager sm = this.scr_score_manager;
 
@@ -74,7 +74,7 @@ public class TouchHandling : MonoBehaviour {
 				}
 				else if(sm.dropable_count != 0) {
 
-					Debug.DrawRay(ray2.origin, hit.point - ray2.origin);
+					Debug.DrawRay(ray.origin, hit.point - ray.origin);
 					float forward;
 	
 					// generate coin
@@ -91,7 +91,7 @@ public class TouchHandling : MonoBehaviour {
 					// create coin
 					/////////////////////
 					GameObject coin = this.g_scr_global.g_scr_bonus_manager.createCoin(CoinType.Normal, PrizeType.Prize1, PrizeSubType.PrizeSub_1,
-						new Vector3(wld_point2.x, this.gen_coin_pos.y, forward), this.gen_coin_rotation );
+						new Vector3(wld_point.x, this.gen_coin_pos.y, forward), this.gen_coin_rotation );
 					
 					CoinAction coin_action = coin.GetComponent(typeof(CoinAction)) as CoinAction;
 					coin_action.able_to_replace_with_bonus = true;
@@ -121,12 +121,12 @@ public class TouchHandling : MonoBehaviour {
 			Vector3 mouse_pos = Input.mousePosition;
 			processMousePoint(mouse_pos);
 		}else if(Input.touches.Length > 0){
-			Touch mouse = Input.touches[0];
-			if(mouse.phase == TouchPhase.Began)
+			Touch touch = Input.touches[0];
+			if(touch.phase == TouchPhase.Began)
 			{
-				processMousePoint(mouse.position);
+				processMousePoint(touch.position);
 			}
-			else if(mouse.phase == TouchPhase.Ended || mouse.phase == TouchPhase.Canceled)
+			else if(touch.phase == TouchPhase.Ended || touch.phase == TouchPhase.Canceled)
 			{
 				return;
 			}
