@@ -229,12 +229,12 @@ public class BonusManager : MonoBehaviour
 					int bonus_type = bonus_index + 1;
 					// Types 3 and 4 spawn extra coins when collected, so they need about 10 free
 					// coin slots.
-					if (bonus_type == 3 && coinCount + 10 >= Global.max_coin_count)
+					if (bonus_type == (int)CoinType.CoinShower && coinCount + 10 >= Global.max_coin_count)
 					{
 						Debug.Log("Random bonus is failed as coin count is already exceed when coinshower bonus is collected.");
 						result = false;
 					}
-					else if (bonus_type == 4 && coinCount + 10 >= Global.max_coin_count)
+					else if (bonus_type == (int)CoinType.CoinGift && coinCount + 10 >= Global.max_coin_count)
 					{
 						Debug.Log("Random bonus is failed as coin count is already exceed when coingift bonus is collected.");
 						result = false;
@@ -434,7 +434,7 @@ public class BonusManager : MonoBehaviour
 			float xp_chance = UnityEngine.Random.Range(0f, 1f);
 			if (!(xp_chance > Global.param_special_coins_prize_to_xp_rate))
 			{
-				g_scr_global.replaceRandomCoinWithBonus(6);
+				g_scr_global.replaceRandomCoinWithBonus((int)CoinType.XP15);
 			}
 		}
 		if (Global.param_special_to_extra_coins_rate <= 0f)

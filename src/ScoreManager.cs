@@ -294,7 +294,7 @@ public class ScoreManager : MonoBehaviour
             GameObject coin = bm.createCoin(CoinType.GiantCoin, PrizeType.Prize1, PrizeSubType.PrizeSub_1, bm.giantcoin_pos.transform.position, Quaternion.identity);
             this.g_scr_global.addCoin(coin);
             bm.generateRandomPrize(false);
-            this.g_scr_global.replaceRandomCoinWithBonus(6);
+            this.g_scr_global.replaceRandomCoinWithBonus((int)CoinType.XP15);
         }
         if(((previous_score < 50) && (this.current_score >= 50))) {
             bm.generateRandomPrize(false);
