@@ -5,7 +5,7 @@ using Xunit;
 /// <summary>
 /// One test a job of the game: the menus, the services and the engine-driven parts.
 /// </summary>
-public class JobTests2
+public class MenuAndServiceJobTests
 {
 	[Fact]
 	public void AFullMeterShakesTheBed()
